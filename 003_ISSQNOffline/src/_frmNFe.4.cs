@@ -547,7 +547,11 @@ namespace ISSQNOffline
             {
                 MessageBox.Show(ec.ToString());
             }
-            MessageBox.Show("Emissão de RPS não permitida!");
+            // Only a municipality with a decree number (prfdecr) allows the provisional receipt.
+            if (prfdecr.Trim() != "")
+                new rptRPS(_conexao, _prf, _cnpj, comp.get(txtctr)).ShowDialog(this);
+            else
+                MessageBox.Show("Emissão de RPS não permitida!");
         }
         #region Windows Form Designer generated code
         /// <summary>

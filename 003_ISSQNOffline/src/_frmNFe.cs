@@ -405,12 +405,11 @@ namespace ISSQNOffline
                     cmbitem1.SelectedValue = Leitura["item1"].ToString();
                     cmbitem2.SelectedValue = Leitura["item2"].ToString();
                     cmbitem3.SelectedValue = Leitura["item3"].ToString();
-                    // Fills activity, rate and place of service from the item chosen in cmbitem1.
-                    // All three calls pass the first line's controls, so the second and third
-                    // lines get no item lookup here.
+                    // Fills activity, rate and place of service of each line from the item chosen
+                    // in its combo.
                     comp.getItem(_conexao, _prf, _cnpj, cmbitem1, txtativ1, txtaliq1, txtlocr1);
-                    comp.getItem(_conexao, _prf, _cnpj, cmbitem1, txtativ1, txtaliq1, txtlocr1);
-                    comp.getItem(_conexao, _prf, _cnpj, cmbitem1, txtativ1, txtaliq1, txtlocr1);
+                    comp.getItem(_conexao, _prf, _cnpj, cmbitem2, txtativ2, txtaliq2, txtlocr2);
+                    comp.getItem(_conexao, _prf, _cnpj, cmbitem3, txtativ3, txtaliq3, txtlocr3);
                     // The stored rates are set after the item lookups, so the values saved on the
                     // invoice replace any rate the lookup wrote into the boxes.
                     txtaliq1.Text = comp.DoubleToReal(Leitura["aliq1"].ToString());
@@ -446,6 +445,7 @@ namespace ISSQNOffline
                     txtcofins.Text = comp.DoubleToReal(Leitura["cofins"].ToString());
                     txtper.Text = comp.DoubleToReal(Leitura["per"].ToString());
                     txttret.Text = comp.DoubleToReal(Leitura["tret"].ToString());
+                    txtvpg.Text = comp.DoubleToReal(Leitura["vpg"].ToString());
                     txterr.Text = Leitura["err"].ToString();
 
                     flag = true;

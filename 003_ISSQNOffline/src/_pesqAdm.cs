@@ -118,7 +118,7 @@ namespace ISSQNOffline
             }
             else
             {
-                _ativaUsuario pAtiva = new _ativaUsuario(_conexao, dt.Rows[dataGridView1.CurrentRow.Index][0].ToString(), dt.Rows[dataGridView1.CurrentRow.Index][1].ToString());
+                new _retAtivado(_conexao).mAtivarContribuinte(_conexao, _prf, dt.Rows[dataGridView1.CurrentRow.Index][0].ToString(), dt.Rows[dataGridView1.CurrentRow.Index][1].ToString());
             }
             // The form closes after either action.
             this.Dispose();

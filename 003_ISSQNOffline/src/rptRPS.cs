@@ -1,4 +1,5 @@
 using TorvaNo;
+using CrystalDecisions.CrystalReports.Engine;
 using System.Data;
 using System.Data.OleDb;
 
@@ -30,6 +31,7 @@ namespace ISSQNOffline
         public rptRPS(OleDbConnection _conexao,string _prf, string _cnp, string _ctr)
         {
             cn      = _conexao;
+            rd      = new ReportDocument();
             this._prf = _prf;
             this._cnp = _cnp;
             this._ctr = _ctr;
@@ -57,6 +59,7 @@ namespace ISSQNOffline
             da = new OleDbDataAdapter(cmd);
             // Each preview fills a fresh DataSet under the table name "MyTable".
             da.Fill(ds, "MyTable");
+            rd.SetDataSource(ds.Tables[0]);
 
             viewForm();
 
