@@ -412,7 +412,6 @@ namespace ISSQNOffline
                 Comando.Parameters["prf"].Value = _prf;
                 Leitura = Comando.ExecuteReader();
 
-                dt.BeginLoadData();
                 while (Leitura.Read())
                 {
                     DataRow dr = dt.NewRow();
@@ -426,7 +425,6 @@ namespace ISSQNOffline
                     dt.Rows.Add(dr);
                     n++;
                 }
-                dt.EndLoadData();
                 dataGridView1.AutoResizeColumns();
             }
             catch (Exception ex)

@@ -345,7 +345,6 @@ namespace ISSQNOffline
 
                 Leitura = Comando.ExecuteReader();
 
-                dt.BeginLoadData();
                 while (Leitura.Read())
                 {
                     DataRow dr = dt.NewRow();
@@ -358,7 +357,6 @@ namespace ISSQNOffline
                     dt.Rows.Add(dr);
                     Count++;
                 }
-                dt.EndLoadData();
 
                 dataGridView1.AutoResizeColumns();
             }

@@ -267,9 +267,6 @@ namespace ISSQNOffline
 
                 Leitura = Comando.ExecuteReader();
 
-                // BeginLoadData suspends notifications and constraint checks while the rows are
-                // added; EndLoadData must run after the loop so the grid sees the rows.
-                dt.BeginLoadData();
 
                 while (Leitura.Read())
                 {
@@ -288,7 +285,6 @@ namespace ISSQNOffline
                     dt.Rows.Add(row);
                 }
 
-                dt.EndLoadData();
 
                 dataGridView1.AutoResizeColumns();
 

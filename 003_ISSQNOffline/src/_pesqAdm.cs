@@ -85,7 +85,6 @@ namespace ISSQNOffline
                 Comando.Parameters["nom"].Value = "%" + txtpesq.Text + "%";
                 Comando.Parameters["prf"].Value = _prf;
                 Leitura = Comando.ExecuteReader();
-                dt.BeginLoadData();
                 while (Leitura.Read())
                 {
                     DataRow drContribuinte = dt.NewRow();
@@ -94,7 +93,6 @@ namespace ISSQNOffline
                     dt.Rows.Add(drContribuinte);
                     nRow++;
                 }
-                dt.EndLoadData();
                 dataGridView1.AutoResizeColumns();
             }
             catch (Exception ex)

@@ -94,7 +94,6 @@ namespace ISSQNOffline
 
                 Leitura = Comando.ExecuteReader();
 
-                dt.BeginLoadData();
                 while (Leitura.Read())
                 {
                     DataRow dr = dt.NewRow();
@@ -106,7 +105,6 @@ namespace ISSQNOffline
                     nCount++;
 
                 }
-                dt.EndLoadData();
                 dataGridView1.AutoResizeColumns();
 
             }
