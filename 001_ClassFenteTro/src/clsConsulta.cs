@@ -27,6 +27,13 @@ namespace ClassFenteTro {
             this.Text = tit;
         }
 
+        // As grades das telas são só de leitura: sem a linha de inclusão, como o .NET as mostra
+        // (no Mono essa linha desarruma a grade ligada a um DataTable que é preenchido depois).
+        protected override void OnControlAdded(ControlEventArgs e) {
+            if (e.Control is DataGridView) ((DataGridView)e.Control).AllowUserToAddRows = false;
+            base.OnControlAdded(e);
+        }
+
         private void clsbtnFechar_Click(object sender, EventArgs e) {
             this.Close();
         }

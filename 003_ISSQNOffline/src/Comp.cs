@@ -120,7 +120,8 @@ namespace ISSQNOffline
         }
         public void limpa(ComboBox obj)
         {
-            obj.SelectedItem = 0;
+            // Only an item that is in the list is selected, as on .NET (Mono would select the first).
+            if (obj.Items.Contains(0)) obj.SelectedItem = 0;
         }
         public void habilita(TextBox obj)
         {

@@ -412,6 +412,7 @@ namespace ISSQNOffline
                 Comando.Parameters["prf"].Value = _prf;
                 Leitura = Comando.ExecuteReader();
 
+                dt.BeginLoadData();
                 while (Leitura.Read())
                 {
                     DataRow dr = dt.NewRow();
@@ -425,6 +426,7 @@ namespace ISSQNOffline
                     dt.Rows.Add(dr);
                     n++;
                 }
+                dt.EndLoadData();
                 dataGridView1.AutoResizeColumns();
             }
             catch (Exception ex)

@@ -345,6 +345,7 @@ namespace ISSQNOffline
 
                 Leitura = Comando.ExecuteReader();
 
+                dt.BeginLoadData();
                 while (Leitura.Read())
                 {
                     DataRow dr = dt.NewRow();
@@ -357,6 +358,7 @@ namespace ISSQNOffline
                     dt.Rows.Add(dr);
                     Count++;
                 }
+                dt.EndLoadData();
 
                 dataGridView1.AutoResizeColumns();
             }

@@ -1021,6 +1021,7 @@ namespace ISSQNOffline
             // 
             // dtg
             // 
+            this.dtg.AllowUserToAddRows = false;
             this.dtg.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dtg.Location = new System.Drawing.Point(8, 90);
             this.dtg.Name = "dtg";

@@ -267,6 +267,9 @@ namespace ISSQNOffline
 
                 Leitura = Comando.ExecuteReader();
 
+                // BeginLoadData suspends notifications and constraint checks while the rows are
+                // added; EndLoadData must run after the loop so the grid sees the rows.
+                dt.BeginLoadData();
 
                 while (Leitura.Read())
                 {
@@ -285,6 +288,7 @@ namespace ISSQNOffline
                     dt.Rows.Add(row);
                 }
 
+                dt.EndLoadData();
 
                 dataGridView1.AutoResizeColumns();
 

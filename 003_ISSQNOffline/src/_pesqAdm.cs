@@ -85,6 +85,7 @@ namespace ISSQNOffline
                 Comando.Parameters["nom"].Value = "%" + txtpesq.Text + "%";
                 Comando.Parameters["prf"].Value = _prf;
                 Leitura = Comando.ExecuteReader();
+                dt.BeginLoadData();
                 while (Leitura.Read())
                 {
                     DataRow drContribuinte = dt.NewRow();
@@ -93,6 +94,7 @@ namespace ISSQNOffline
                     dt.Rows.Add(drContribuinte);
                     nRow++;
                 }
+                dt.EndLoadData();
                 dataGridView1.AutoResizeColumns();
             }
             catch (Exception ex)

@@ -96,6 +96,7 @@ namespace ISSQNOffline
                 Comando.Parameters["nom"].Value = "%" + txtpesq.Text + "%";
                 Leitura = Comando.ExecuteReader();
 
+                dt.BeginLoadData();
                 while (Leitura.Read())
                 {
                     DataRow r = dt.NewRow();
@@ -105,6 +106,7 @@ namespace ISSQNOffline
                     dt.Rows.Add(r);
                     totLinhas++;
                 }
+                dt.EndLoadData();
                 dataGridView1.AutoResizeColumns();
             }
             catch (Exception ex)

@@ -85,6 +85,9 @@ namespace ISSQNOffline
                 // in the same order as @prf and @cnp in the query text.
                 Leitura = Comando.ExecuteReader();
 
+                // BeginLoadData turns off notifications and index upkeep while the rows are added.
+                // EndLoadData turns them back on before the columns are resized.
+                dt.BeginLoadData();
 
                 while (Leitura.Read())
                 {
@@ -107,6 +110,7 @@ namespace ISSQNOffline
                     dt.Rows.Add(data);
                 }
 
+                dt.EndLoadData();
 
                 dataGridView1.AutoResizeColumns();
 

@@ -77,6 +77,9 @@ namespace ISSQNOffline
                 Comando.Parameters["prf"].Value = _prf;
                 Comando.Parameters["cnp"].Value = _cnpj;
                 Leitura = Comando.ExecuteReader();
+                // Change notifications are suspended while rows are added and restored before the
+                // columns are resized.
+                dt.BeginLoadData();
                 while (Leitura.Read())
                 {
                     DataRow r = dt.NewRow();
@@ -91,6 +94,7 @@ namespace ISSQNOffline
                     r[8] = Leitura["mes"].ToString();
                     dt.Rows.Add(r);
                 }
+                dt.EndLoadData();
                 dataGridView1.AutoResizeColumns();
             }
             catch (Exception ex)

@@ -93,6 +93,7 @@ namespace ISSQNOffline
                 Comando.Parameters["cnp"].Value = _cnpj;
                 Leitura = Comando.ExecuteReader();
 
+                dt.BeginLoadData();
                 while (Leitura.Read())
                 {
                     DataRow r = dt.NewRow();
@@ -104,6 +105,7 @@ namespace ISSQNOffline
                     dt.Rows.Add(r);
                     totLinhas++;
                 }
+                dt.EndLoadData();
                 dataGridView1.AutoResizeColumns();
             }
             catch (Exception ex)

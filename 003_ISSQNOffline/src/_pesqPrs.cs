@@ -94,6 +94,7 @@ namespace ISSQNOffline
 
                 Leitura = Comando.ExecuteReader();
 
+                dt.BeginLoadData();
                 while (Leitura.Read())
                 {
                     DataRow dr = dt.NewRow();
@@ -105,6 +106,7 @@ namespace ISSQNOffline
                     nCount++;
 
                 }
+                dt.EndLoadData();
                 dataGridView1.AutoResizeColumns();
 
             }

@@ -28,7 +28,7 @@ namespace ISSQNOffline
         /// <summary>
         /// pLoad only builds the SQL text. The query runs later, in pPreview.
         /// </summary>
-        public rptRPS(OleDbConnection _conexao,string _prf, string _cnp, string _ctr)
+        public rptRPS(OleDbConnection _conexao,string _prf, string _cnp, string _ctr) : this()
         {
             cn      = _conexao;
             rd      = new ReportDocument();

@@ -174,7 +174,12 @@ namespace System.Data.OleDb
                 using (SqliteDataReader rd = cmd.ExecuteReader())
                 {
                     for (int i = 0; i < rd.FieldCount; i++)
-                        dt.Columns.Add(rd.GetName(i), rd.GetFieldType(i) ?? typeof(object));
+                    {
+                        // Nome repetido ganha um número, como no DataAdapter (cod, cod1).
+                        string coluna = rd.GetName(i);
+                        for (int k = 1; dt.Columns.Contains(coluna); k++) coluna = rd.GetName(i) + k;
+                        dt.Columns.Add(coluna, rd.GetFieldType(i) ?? typeof(object));
+                    }
                     object[] valores = new object[rd.FieldCount];
                     while (rd.Read())
                     {
