@@ -76,7 +76,7 @@ namespace ISSQNOffline.Tests
     }
 
     /// <summary>
-    /// O substituto do servidor da prefeitura, num banco novo, na porta do App.config dos testes.
+    /// O substituto do servidor da prefeitura, num banco novo, na porta que o programa usa (8090).
     /// </summary>
     public class Servidor : IDisposable
     {
@@ -85,9 +85,9 @@ namespace ISSQNOffline.Tests
 
         public Servidor()
         {
-            processo = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Banco.Raiz, "stubs/wsoffline/bin/wsoffline.exe") + "\" 18090 \"" + banco + "\"")
+            processo = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Banco.Raiz, "stubs/wsoffline/bin/wsoffline.exe") + "\" 8090 \"" + banco + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true });
-            processo.StandardOutput.ReadLine();
+            Assert.NotNull(processo.StandardOutput.ReadLine());
         }
 
         public void Dispose()
