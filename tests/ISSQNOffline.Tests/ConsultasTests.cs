@@ -106,5 +106,20 @@ namespace ISSQNOffline.Tests
                 Assert.Equal("EMPRESA EXEMPLO LTDA", b.Valor("SELECT cnpjn FROM Parametros WHERE prf = '0002'"));
             }
         }
+
+        [Fact]
+        public void DataECepVaziosSaoVaziosParaAComp()
+        {
+            Comp comp = new Comp();
+            System.ComponentModel.Container c = new System.ComponentModel.Container();
+            app::MskTextBox.MskData data = new app::MskTextBox.MskData(c);
+            app::MskTextBox.MskCep cep = new app::MskTextBox.MskCep(c);
+            Assert.True(comp.nul(data));
+            Assert.Equal("", comp.get(cep));
+            Assert.Equal(System.DateTime.MinValue, comp.StringToDate(data));
+            data.Text = "10052024";
+            Assert.False(comp.nul(data));
+            Assert.Equal(new System.DateTime(2024, 5, 10), comp.StringToDate(data));
+        }
     }
 }
