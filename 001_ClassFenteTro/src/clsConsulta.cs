@@ -34,6 +34,14 @@ namespace ClassFenteTro {
             base.OnControlAdded(e);
         }
 
+        // Uma consulta aberta com ShowDialog e fechada por Dispose (o duplo clique) devolve o dono
+        // habilitado, como o .NET faz; no Mono ele ficaria desabilitado.
+        protected override void Dispose(bool disposing) {
+            Form dono = Owner;
+            base.Dispose(disposing);
+            if (disposing && dono != null) dono.Enabled = true;
+        }
+
         private void clsbtnFechar_Click(object sender, EventArgs e) {
             this.Close();
         }

@@ -549,7 +549,7 @@ namespace ISSQNOffline
             }
             // Only a municipality with a decree number (prfdecr) allows the provisional receipt.
             if (prfdecr.Trim() != "")
-                new rptRPS(_conexao, _prf, _cnpj, comp.get(txtctr)).ShowDialog(this);
+                new rptRPS(_conexao, _prf, _cnpj, comp.get(txtctr)).Show();
             else
                 MessageBox.Show("Emissão de RPS não permitida!");
         }

@@ -45,6 +45,7 @@ namespace CrystalDecisions.Windows.Forms
         {
             grade.Dock = DockStyle.Fill;
             grade.ReadOnly = true;
+            grade.AllowUserToAddRows = false;
             Controls.Add(grade);
         }
 

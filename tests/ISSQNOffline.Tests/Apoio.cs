@@ -76,7 +76,8 @@ namespace ISSQNOffline.Tests
     }
 
     /// <summary>
-    /// O substituto do servidor da prefeitura, num banco novo, na porta que o programa usa (8090).
+    /// O substituto do servidor da prefeitura, num banco novo, numa porta só dos testes, para a
+    /// qual o endereço do programa é apontado.
     /// </summary>
     public class Servidor : IDisposable
     {
@@ -85,9 +86,10 @@ namespace ISSQNOffline.Tests
 
         public Servidor()
         {
-            processo = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Banco.Raiz, "stubs/wsoffline/bin/wsoffline.exe") + "\" 8090 \"" + banco + "\"")
+            processo = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Banco.Raiz, "stubs/wsoffline/bin/wsoffline.exe") + "\" 18090 \"" + banco + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true });
             Assert.NotNull(processo.StandardOutput.ReadLine());
+            app::ISSQNOffline.Properties.Settings.Default["FGOffline_wsoffline_webservice"] = "http://127.0.0.1:18090/issqn/ws/wsoffline.php";
         }
 
         public void Dispose()

@@ -1,6 +1,7 @@
 extern alias app;
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using app::ISSQNOffline;
 using Xunit;
@@ -96,6 +97,33 @@ namespace ISSQNOffline.Tests
         }
 
         [Fact]
+        public void APesquisaDeTomadoresPreencheOTomadorEDevolveATela()
+        {
+            using (Banco b = new Banco().Padrao())
+            {
+                _frmNFe f = Abre(b);
+                Digita(f, "txtctr", "1");
+                Timer t = new Timer { Interval = 50 };
+                t.Tick += (s, e) =>
+                {
+                    _pesqTom p = Application.OpenForms.OfType<_pesqTom>().FirstOrDefault();
+                    if (p == null) return;
+                    t.Stop();
+                    DataGridView g = Tela.Campo<DataGridView>(p, "dataGridView1");
+                    g.CurrentCell = g.Rows[0].Cells[0];
+                    Tela.Chama(p, "DblClick", g, EventArgs.Empty);
+                };
+                t.Start();
+                Tela.Clica(f, "pbTomador_Click");
+                Assert.Equal("33.444.555/0001-81", T(f, "txtcnpj"));
+                Assert.Equal("COMERCIO ALFA LTDA", T(f, "txtcnpjn"));
+                Assert.Equal("RUA UM", T(f, "txtlgr"));
+                Assert.True(f.Enabled);
+                f.Close();
+            }
+        }
+
+        [Fact]
         public void EstadosDoCadastroAlterarExcluirCancelarERecusa()
         {
             using (Banco b = new Banco().Padrao())
@@ -168,17 +196,16 @@ namespace ISSQNOffline.Tests
                 _frmNFe f = Abre(b);
                 Assert.True(Tela.Campo<Button>(f, "btnReciboProv").Enabled);
                 AbreDaLista(f, 1);
-                Assert.Equal(new[] { "Recibo Provisório" }, Tela.Modais(() => Tela.Clica(f, "button1_Click")));
-                f.Close();
-
-                rptRPS r = new rptRPS(b.cn, Banco.Prf, Banco.Cnpj, "00000002");
-                Tela.Mostra(r);
+                Tela.Clica(f, "button1_Click");
+                rptRPS r = Application.OpenForms.OfType<rptRPS>().Single();
+                Assert.Equal("Recibo Provisório", r.Text);
                 Tela.Clica(r, "pbGo_Click");
                 Assert.Equal(1, r.rd.Dados.Rows.Count);
                 Assert.Equal("SEGUNDA", r.rd.Dados.Rows[0]["out_nom"]);
                 Assert.Equal("DECRETO 100", r.rd.Dados.Rows[0]["prf_decr"]);
                 Assert.Same(r.rd, Tela.Campo<app::CrystalDecisions.Windows.Forms.CrystalReportViewer>(r, "vw").ReportSource);
-                r.Close();
+                Tela.Clica(r, "pbClose_Click");
+                f.Close();
 
                 b.Sql("UPDATE Parametros SET prfdecr = ''");
                 f = Abre(b);
