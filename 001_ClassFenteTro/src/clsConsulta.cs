@@ -34,9 +34,16 @@ namespace ClassFenteTro {
             base.OnControlAdded(e);
         }
 
-        // Uma consulta aberta com ShowDialog e fechada por Dispose (o duplo clique) devolve o dono
-        // habilitado, como o .NET faz; no Mono ele ficaria desabilitado.
+        // As consultas se fecham com Dispose() no duplo clique da grade. No Mono a grade ainda usa a
+        // janela depois do evento, e o dono de um ShowDialog ficaria desabilitado: aqui a janela
+        // some na hora, é descartada na volta do laço de mensagens e devolve o dono habilitado,
+        // como no .NET.
         protected override void Dispose(bool disposing) {
+            if (disposing && IsHandleCreated && Visible) {
+                Hide();
+                BeginInvoke(new MethodInvoker(Dispose));
+                return;
+            }
             Form dono = Owner;
             base.Dispose(disposing);
             if (disposing && dono != null) dono.Enabled = true;

@@ -70,6 +70,8 @@ namespace ISSQNOffline.Tests
                 Tela.Chama(f, "DblClick", g, EventArgs.Empty);
                 Assert.Equal("111.444.777-35", cod.Text);
                 Assert.Equal("MARIA DE SOUZA", nom.Text);
+                Assert.False(f.Visible);
+                Application.DoEvents();
                 Assert.True(f.IsDisposed);
             }
         }
