@@ -67,7 +67,7 @@ namespace ISSQNOffline.Tests
                 Tela.Mostra(f);
                 DataGridView g = Tela.Campo<DataGridView>(f, "dataGridView1");
                 g.CurrentCell = g.Rows[1].Cells[0];
-                Tela.Chama(f, "DblClick", g, EventArgs.Empty);
+                Tela.Chama(g, "OnDoubleClick", EventArgs.Empty);
                 Assert.Equal("111.444.777-35", cod.Text);
                 Assert.Equal("MARIA DE SOUZA", nom.Text);
                 Assert.False(f.Visible);

@@ -1,5 +1,6 @@
 extern alias app;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -22,11 +23,19 @@ namespace ISSQNOffline.Tests
             return Tela.Campo<Control>(f, campo).Text;
         }
 
-        // Digita num campo e sai dele (os cálculos rodam no Validated).
-        private static void Digita(Form f, string campo, string texto)
+        // Digita num campo e sai dele (os cálculos rodam no Validated); devolve as mensagens.
+        private static List<string> Digita(Form f, string campo, string texto)
         {
-            Tela.Campo<Control>(f, campo).Text = texto;
-            Tela.Chama(f, campo + "_TextChanged", f, EventArgs.Empty);
+            return Tela.Modais(() =>
+            {
+                Tela.Campo<Control>(f, campo).Text = texto;
+                Tela.Chama(f, campo + "_TextChanged", f, EventArgs.Empty);
+            });
+        }
+
+        private static void Grava(Form f)
+        {
+            Assert.Empty(Tela.Modais(() => Tela.Clica(f, "clsbtnGravar_Click")));
         }
 
         // Uma nota nova, com o tomador e o item 01.01 (2%) de 1.000,00.
@@ -45,7 +54,7 @@ namespace ISSQNOffline.Tests
         {
             DataGridView g = Tela.Campo<DataGridView>(f, "dataGridView1");
             g.CurrentCell = g.Rows[linha].Cells[0];
-            Tela.Chama(f, "DblClick", g, EventArgs.Empty);
+            Assert.Empty(Tela.Modais(() => Tela.Chama(f, "DblClick", g, EventArgs.Empty)));
         }
 
         [Fact]
@@ -63,7 +72,7 @@ namespace ISSQNOffline.Tests
                 Assert.Equal("SISTEMAS", T(f, "txtativ1"));
                 Assert.Equal("20,00", T(f, "txtiss1"));
                 Assert.Equal("1.000,00", T(f, "txtvpg"));
-                Tela.Clica(f, "clsbtnGravar_Click");
+                Grava(f);
                 Assert.Equal("CANC", f.clscmdStatus);
                 Assert.Equal("00000007", Tela.Grade(f).Rows[0][0]);
                 Assert.Equal("30/12/1899 00:00:00", b.Valor("SELECT f1d FROM Nfe"));
@@ -85,13 +94,17 @@ namespace ISSQNOffline.Tests
         {
             using (Banco b = new Banco().Padrao())
             {
-                b.Sql("INSERT INTO Nfe (prf, cnp, ctr, item1, item2, item3, vpg) VALUES ('0001', '11.222.333/0001-81', '00000001', '01.01', '17.01', '17.01', 123.45)");
+                b.Sql("INSERT INTO Nfe (prf, cnp, ctr, ret, item1, item2, item3, vpg) VALUES ('0001', '11.222.333/0001-81', '00000001', 'NAO', '01.01', '17.01', '17.01', 123.45)");
                 _frmNFe f = Abre(b);
+                AbreDaLista(f, 0);
+                Assert.Equal("123,45", T(f, "txtvpg"));
+                Tela.Campo<Control>(f, "txtativ2").Text = "";
+                Tela.Campo<Control>(f, "txtativ3").Text = "";
+                Tela.Campo<Control>(f, "txtlocr3").Text = "";
                 AbreDaLista(f, 0);
                 Assert.Equal("CONSULTORIA", T(f, "txtativ2"));
                 Assert.Equal("CONSULTORIA", T(f, "txtativ3"));
                 Assert.Equal("SIM", T(f, "txtlocr3"));
-                Assert.Equal("123,45", T(f, "txtvpg"));
                 f.Close();
             }
         }
@@ -139,10 +152,10 @@ namespace ISSQNOffline.Tests
                 f.Close();
 
                 f = NotaNova(b, "1");
-                Tela.Clica(f, "clsbtnGravar_Click");
+                Grava(f);
                 AbreDaLista(f, 0);
                 Digita(f, "txtval1", "2.500,50");
-                Tela.Clica(f, "clsbtnGravar_Click");
+                Grava(f);
                 Assert.Equal("2500,5", b.Valor("SELECT val FROM Nfe"));
                 Assert.Equal("50,01", b.Valor("SELECT iss1 FROM Nfe"));
                 AbreDaLista(f, 0);
@@ -177,7 +190,7 @@ namespace ISSQNOffline.Tests
                 Assert.Equal("125,00", T(f, "txttret"));
                 Assert.Equal("775,00", T(f, "txtvpg"));
 
-                Assert.Equal(new[] { "Desconto maior que o permitido!" }, Tela.Modais(() => Digita(f, "txtper", "10,5")));
+                Assert.Equal(new[] { "Desconto maior que o permitido!" }, Digita(f, "txtper", "10,5"));
                 Assert.Equal("0", T(f, "txtper"));
                 Digita(f, "txtper", "5,5");
                 Assert.Equal("945,00", T(f, "txtvaltrib"));
