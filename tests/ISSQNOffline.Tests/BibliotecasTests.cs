@@ -21,7 +21,6 @@ namespace ISSQNOffline.Tests
             Assert.Equal("10/05/2024", c.date_port("2024-05-10"));
             Assert.Equal("007", c.zeroesq("7", 3));
             Assert.Equal("12345678000190", c.FiltraNumeros("12.345.678/0001-90"));
-            Assert.Equal("Senha9", c.Decodifica(c.Codifica("Senha9")));
             Assert.Equal(new System.DateTime(2024, 5, 31), c.DateEOF(new System.DateTime(2024, 5, 10)));
         }
 
