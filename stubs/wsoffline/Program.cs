@@ -20,7 +20,8 @@ namespace wsoffline
         const string NS = "http://203.0.113.10/issqn/ws/wsoffline.php";
         static SqliteConnection db;
 
-        // Downloads: registro, tabela, colunas de escopo (parâmetros de mesmo nome), chave e campos.
+        // Downloads: registro, tabela, colunas de escopo (parâmetros de mesmo nome), ordem e campos
+        // (o primeiro é a chave).
         static readonly Dictionary<string, string[]> baixas = new Dictionary<string, string[]>
         {
             { "RetItens", new[] { "RegItens", "itens", "prf usr", "leg_cod", "leg_cod leg_nom leg_loc leg_obs leg_ori leg_alq tmst" } },
@@ -111,7 +112,7 @@ namespace wsoffline
                 {
                     Dictionary<string, string> nada = new Dictionary<string, string>();
                     foreach (string c in d[4].Split(' ')) nada[c] = "";
-                    nada[d[3].Split(',')[d[3].Split(',').Length - 1].Trim()] = "XXXX";
+                    nada[d[4].Split(' ')[0]] = "XXXX";
                     return Resposta(nome, d[0], new List<Dictionary<string, string>> { nada });
                 }
             }

@@ -1,7 +1,6 @@
 extern alias app;
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using app::ISSQNOffline;
