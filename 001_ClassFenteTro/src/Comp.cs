@@ -97,10 +97,11 @@ namespace ClassFenteTro {
       return items;
     }
 
+    private static Random _random = new Random();
+
     public string RandomNumber(int min, int max) {
-      // generates a random number between the min and max
-      Random _random = new Random();
-      return _random.Next(min, max).ToString();
+      // generates a random number between the min and max, both included
+      return _random.Next(min, max + 1).ToString();
     }
 
     public void SetFocus(System.Web.UI.Control control)
@@ -135,7 +136,7 @@ namespace ClassFenteTro {
 			String numeros="0123456789";
 			String sNumero="";
 			String retorno="";
-			int iTam =var.Trim().Length;
+			int iTam =var.Length;
 
 			for (int iCont =0; iCont < iTam; iCont++) {
 					sNumero = var.Substring(iCont, 1);
@@ -149,7 +150,7 @@ namespace ClassFenteTro {
 			String letras="ABCDEFGHIJKLMNOPQRSTUVXYWZabcdefghijklmnopqrstuvxywz";
 			String sLetra="";
 			String retorno="";
-			int iTam =var.Trim().Length;
+			int iTam =var.Length;
 
 			for (int iCont =0; iCont < iTam; iCont++) {
 					sLetra = var.Substring(iCont, 1);
@@ -250,7 +251,7 @@ namespace ClassFenteTro {
 		} // fim do hoje
 
 		public string timestamp() { 
-			return DateTime.Now.ToString("yyyy.MM.dd hh:mm:ss");
+			return DateTime.Now.ToString("yyyy.MM.dd HH:mm:ss");
 		}
 	
 		public string agora() { 
@@ -300,7 +301,7 @@ namespace ClassFenteTro {
 		public DateTime StringToDate(string x) { // data do string
 			DateTime d = DateTime.MinValue;
 			try {
-				if ( (x.Substring(4,1).Equals('-')) && (x.Substring(7,1).Equals('-')) ) {
+				if ( (x.Substring(4,1).Equals("-")) && (x.Substring(7,1).Equals("-")) ) {
 					x = x.Substring(8,2) + "/" + x.Substring(5,2) + "/" + x.Substring(0,4);	
 				}
 				d = Convert.ToDateTime(x, new CultureInfo("pt-BR"));
@@ -350,11 +351,11 @@ namespace ClassFenteTro {
 
 		public DateTime DateEOF(DateTime x) { // data de fim do mês
 			DateTime m;
-			m = Convert.ToDateTime("01/" + x.ToString("MM/yyyy")).AddMonths(1).AddDays(-1);
+			m = new DateTime(x.Year, x.Month, 1).AddMonths(1).AddDays(-1);
 			return m;
 		}
 		public DateTime DateBOF(DateTime x) { // data de início do mês
-			DateTime m = Convert.ToDateTime("01/" + x.ToString("MM/yyyy"));
+			DateTime m = new DateTime(x.Year, x.Month, 1);
 			return m;
 		}
 

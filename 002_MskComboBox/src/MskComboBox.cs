@@ -23,6 +23,7 @@ namespace MskComboBox
 
         public MskComboBox()
         {
+            InitializeComponent();
         }
     }
 

@@ -516,7 +516,7 @@ namespace ISSQNOffline
             {
                 if (item.Text.Trim().Length > 0)
                 {
-                    item.Text = FiltraNumeros(item.Text);
+                    item.Text = zeroesq(FiltraNumeros(item.Text), 4);
                     item.Text = item.Text.Substring(0, 2) + "." + item.Text.Substring(2, 2);
                     string sql = "SELECT * FROM Itens WHERE (prf = @prf) AND (cnp = @cnp) AND (cod = @cod)";
                     OleDbCommand cmd = new OleDbCommand(sql, _conexao);
@@ -579,7 +579,7 @@ namespace ISSQNOffline
             {
                 if (item.Text.Trim().Length > 0)
                 {
-                    item.Text = FiltraNumeros(item.Text);
+                    item.Text = zeroesq(FiltraNumeros(item.Text), 4);
                     item.Text = item.Text.Substring(0, 2) + "." + item.Text.Substring(2, 2);
                     string sql = "SELECT * FROM ItensAll WHERE (prf = @prf) AND (cod = @cod)";
                     OleDbCommand cmd = new OleDbCommand(sql, _conexao);
@@ -737,7 +737,7 @@ namespace ISSQNOffline
 
             try
             {
-                if (item.ToString().Trim() != "")
+                if (item.Text.Trim() != "")
                 {
                     string sql = "SELECT * FROM Itens WHERE (prf = @prf) AND (cnp = @cnp)";
                     OleDbCommand cmd = new OleDbCommand(sql, _conexao);
@@ -1054,7 +1054,7 @@ namespace ISSQNOffline
             string cTemp = "";
             string cRet = "";
 
-            int iTam = var.Trim().Length;
+            int iTam = var.Length;
             for (int k = 0; k < iTam; k++)
             {
                 cTemp = var.Substring(k,1);
@@ -1070,7 +1070,7 @@ namespace ISSQNOffline
             string cTemp = "";
             string cRet = "";
 
-            int iTam = var.Trim().Length;
+            int iTam = var.Length;
             for (int k = 0; k < iTam; k++)
             {
                 cTemp = var.Substring(k, 1);
@@ -1196,7 +1196,7 @@ namespace ISSQNOffline
                 if (s.Text != "")
                 {
                     i = Convert.ToInt16(s.Text);
-                    if (i >= 2000 && i <= 2015)
+                    if (i >= 2000 && i <= DateTime.Now.Year)
                     {
                         s.Text = zeroesq(s.Text, 4);
                         b = true;
@@ -1274,7 +1274,7 @@ namespace ISSQNOffline
 
         public string timestamp()
         {
-            return DateTime.Now.ToString("yyyy.MM.dd hh:mm:ss");
+            return DateTime.Now.ToString("yyyy.MM.dd HH:mm:ss");
         }
 
         public string agora()
@@ -1388,7 +1388,7 @@ namespace ISSQNOffline
         public string dolar(decimal dec)
         {
             string d = dec.ToString("N", new CultureInfo("en-US"));
-            return Regex.Replace(d, ",", ".");
+            return Regex.Replace(d, ",", "");
         }
 
         public string ToUpper(string var)
@@ -1528,7 +1528,7 @@ namespace ISSQNOffline
         //pega o último dia do mês
         public DateTime DateEOF(DateTime x)
         {
-            DateTime zdat = Convert.ToDateTime("01/" + x.ToString("MM/yyyy"));
+            DateTime zdat = new DateTime(x.Year, x.Month, 1);
             DateTime mdat = zdat.AddMonths(1).AddDays(-1);
             return mdat;
         }
@@ -1536,7 +1536,7 @@ namespace ISSQNOffline
         //pega o primeiro dia do mês
         public DateTime DateBOF(DateTime x)
         {
-            DateTime zdat = Convert.ToDateTime("01/" + x.ToString("MM/yyyy"));
+            DateTime zdat = new DateTime(x.Year, x.Month, 1);
             return zdat;
         }
 

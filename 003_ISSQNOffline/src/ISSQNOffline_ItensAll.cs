@@ -301,6 +301,7 @@ namespace ISSQNOffline
                 {
                     Erro = false;
                 }
+                Leitura.Close();
             }
             catch (Exception ex)
             {
@@ -438,6 +439,7 @@ namespace ISSQNOffline
             finally
             {
                 dt.Dispose();
+                if (Leitura != null) Leitura.Close();
             }
 
             dataGridView1.ReadOnly = true;
@@ -447,15 +449,15 @@ namespace ISSQNOffline
 
 
         /// <summary>
-        /// The grid is bound to dt, so CurrentRow.Index is used directly as the row index into dt.
+        /// The values are read from the grid's current row, so a column sort picks the row shown.
         /// </summary>
         private void DblClick(object sender, EventArgs e)
         {
-            if (cod != null)
+            if (cod != null && dataGridView1.CurrentRow != null)
             {
-                cod.Text = dt.Rows[dataGridView1.CurrentRow.Index][0].ToString();
-                nom.Text = dt.Rows[dataGridView1.CurrentRow.Index][1].ToString();
-                alq.Text = dt.Rows[dataGridView1.CurrentRow.Index][2].ToString();
+                cod.Text = dataGridView1.CurrentRow.Cells[0].Value.ToString();
+                nom.Text = dataGridView1.CurrentRow.Cells[1].Value.ToString();
+                alq.Text = dataGridView1.CurrentRow.Cells[2].Value.ToString();
             }
 
             // Closes the lookup whether or not target boxes were supplied.

@@ -226,9 +226,7 @@ namespace ISSQNOffline
                         Comando2.ExecuteNonQuery();
 
                         _erros.Add(((EnvDecTomadores[])ret)[0].okk.ToString());
-                        // erro is set only for rejections. An exception caught below adds to
-                        // pErros without setting it, so pErros, not erro alone, shows every
-                        // failure.
+                        // erro is set for rejections, and also by the catch below.
                         _erro = true;
                     }          
                           
@@ -239,9 +237,11 @@ namespace ISSQNOffline
             }
             catch (Exception ex)
             {
-                // An exception ends the loop. Rows already handled stay deleted or updated, and
-                // the rest wait for the next run.
+                // An exception ends the loop and sets erro. Rows already handled stay deleted or
+                // updated, and the rest wait for the next run. The reader is closed.
+                if (Leitura != null) Leitura.Close();
                 _erros.Add(ex.ToString());
+                _erro = true;
             }
             
         }
@@ -363,7 +363,7 @@ namespace ISSQNOffline
                 dataGridView1.AutoResizeColumns();
             }
             catch (Exception Erro) { MessageBox.Show(Erro.Message); }
-            finally { dt.Dispose(); }
+            finally { dt.Dispose(); if (Leitura != null) Leitura.Close(); }
 
 
             dataGridView1.ReadOnly = true;
@@ -374,10 +374,9 @@ namespace ISSQNOffline
             // cover both.
             if (cod != null && dataGridView1.CurrentRow != null)
             {
-                // The grid's row index is used directly as a dt row index, so the grid must show
-                // dt's rows in dt's order.
-                cod.Text = dt.Rows[dataGridView1.CurrentRow.Index][0].ToString();
-                nom.Text = dt.Rows[dataGridView1.CurrentRow.Index][1].ToString();
+                // The values are read from the grid's row, so they follow any column sort.
+                cod.Text = dataGridView1.CurrentRow.Cells[0].Value.ToString();
+                nom.Text = dataGridView1.CurrentRow.Cells[1].Value.ToString();
             }
             // The form is disposed whether or not a row was picked.
             this.Dispose();

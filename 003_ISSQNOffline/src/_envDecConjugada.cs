@@ -166,13 +166,15 @@ namespace ISSQNOffline
                     }
 
                 }
-                // If an exception occurs inside the loop, this line is skipped and the reader
-                // stays open.
+                // If an exception occurs inside the loop, this line is skipped and the catch
+                // closes the reader.
                 Leitura.Close();
             }
             catch (Exception erro)
             {
+                if (Leitura != null) Leitura.Close();
                 _erros.Add(erro.ToString());
+                _erro = true;
             }
         }
     }

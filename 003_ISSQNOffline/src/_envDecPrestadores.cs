@@ -136,9 +136,11 @@ namespace ISSQNOffline
             catch (Exception e)
             {
                 // An exception ends the loop. Rows already handled keep their delete or err
-                // update, and later rows are left as they were. The exception text joins pErros
-                // without setting erro.
+                // update, and later rows are left as they were. The reader is closed, the
+                // exception text joins pErros and erro is set.
+                if (Leitura != null) Leitura.Close();
                 _erros.Add(e.ToString());
+                _erro = true;
             }
         }
     }

@@ -75,17 +75,20 @@ namespace ISSQNOffline
                     _Enviar();
 
                     // Any remaining row whose err differs from 'Registro validado!' blocks silent
-                    // sending. Rows with a NULL err do not match <>, so they do not block. There
-                    // is no space before ORDER BY, so the concatenated SQL relies on the closing
-                    // quote to separate the tokens.
-                    Declaracao = "SELECT * FROM Nfe WHERE (prf = @prf) AND (cnp = @cnp) AND err <> 'Registro validado!'" + 
+                    // sending, and so does a row the pass never reached (NULL err). Administrators
+                    // check every cnp under prf, as _Enviar sends them. There is no space before
+                    // ORDER BY, so the concatenated SQL relies on the closing quote to separate
+                    // the tokens.
+                    Declaracao = "SELECT * FROM Nfe WHERE (prf = @prf) AND (cnp = @cnp OR @adm = 'SIM') AND (err IS NULL OR err <> 'Registro validado!')" + 
                     "ORDER BY ctr";
 
                     Comando = new OleDbCommand(Declaracao, _conexao);
                     Comando.Parameters.Add(new OleDbParameter("prf", OleDbType.VarChar));
                     Comando.Parameters.Add(new OleDbParameter("cnp", OleDbType.VarChar));
+                    Comando.Parameters.Add(new OleDbParameter("adm", OleDbType.VarChar));
                     Comando.Parameters["prf"].Value = _prf;
                     Comando.Parameters["cnp"].Value = _cnpj;
+                    Comando.Parameters["adm"].Value = _adm;
                     Leitura = Comando.ExecuteReader();
 
                     // Finding a single row is enough to mark the pass as inconsistent.
@@ -122,11 +125,13 @@ namespace ISSQNOffline
                 // be reused.
                 if (Leitura != null) Leitura.Dispose();
                 _erros.Add(erro.Message);
+                _erro = true;
             }
             catch (Exception erro)
             {
                 if (Leitura != null) Leitura.Dispose();
                 _erros.Add(erro.Message);
+                _erro = true;
             }
         }
         /// <summary>
@@ -281,9 +286,13 @@ namespace ISSQNOffline
                         Comando2.Parameters["ctr"].Value = Leitura["ctr"].ToString();
                         Comando2.ExecuteNonQuery();
 
-                        // Messages from both passes end up in the same list.
-                        _erros.Add(((ISSQNOffline.wsoffline.EnvNfe[])ret)[0].okk.ToString());
-                        _erro = true;
+                        // Messages from both passes end up in the same list. A row the
+                        // validation pass accepts is not an error.
+                        if (!((ISSQNOffline.wsoffline.EnvNfe[])ret)[0].okk.ToString().Equals("Registro validado!"))
+                        {
+                            _erros.Add(((ISSQNOffline.wsoffline.EnvNfe[])ret)[0].okk.ToString());
+                            _erro = true;
+                        }
                     }
                 }
                 Leitura.Close();
@@ -292,11 +301,13 @@ namespace ISSQNOffline
             {
                 if (Leitura != null) Leitura.Dispose();
                 _erros.Add(erro.Message);
+                _erro = true;
             }
             catch (Exception erro)
             {
                 if (Leitura != null) Leitura.Dispose();
                 _erros.Add(erro.Message);
+                _erro = true;
             }
         }
     }

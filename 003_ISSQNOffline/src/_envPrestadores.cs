@@ -140,9 +140,11 @@ namespace ISSQNOffline
             }
             catch (Exception ex)
             {
-                // An exception stops the remaining uploads. Counts and errors gathered up to that
-                // point are kept.
+                // An exception stops the remaining uploads and sets erro. Counts and errors
+                // gathered up to that point are kept, and the reader is closed.
+                if (Leitura != null) Leitura.Close();
                 _erros.Add(ex.ToString());
+                _erro = true;
             }
         }
     }

@@ -115,8 +115,11 @@ namespace ISSQNOffline
             }
             catch (Exception e)
             {
-                // An exception ends the run. Its text joins pErros, but erro is not set.
+                // An exception ends the run. The reader is closed, its text joins pErros and erro
+                // is set.
+                if (Leitura != null) Leitura.Close();
                 _erros.Add(e.ToString());
+                _erro = true;
             }
         }
     }

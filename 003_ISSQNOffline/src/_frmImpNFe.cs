@@ -934,10 +934,14 @@ namespace ISSQNOffline
             catch (Exception ex)
             {
                 // An exception thrown while the reader is open would otherwise leave it open and
-                // block later queries on the shared connection.
+                // block later queries on the shared connection; the file is closed as well.
                 if (Leitura != null)
                 {
                     Leitura.Close();
+                }
+                if (fluxotexto != null)
+                {
+                    fluxotexto.Close();
                 }
                 MessageBox.Show(ex.Message);
             }

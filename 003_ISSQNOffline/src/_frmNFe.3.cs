@@ -475,7 +475,7 @@ namespace ISSQNOffline
 					Comando.Parameters["cnp"].Value = this._cnpj;
 					Comando.Parameters["ctr"].Value = comp.get(this.txtctr);
 				}
-				else { System.Windows.Forms.MessageBox.Show("status não declarado"); }
+				else { System.Windows.Forms.MessageBox.Show("status não declarado"); return retorno; }
 				// ExecuteNonQuery returns the number of rows affected, and that count is never
 				// negative for these statements. An update or delete that matches no row returns 0
 				// and still counts as success here. The return value therefore means "ran without
@@ -492,8 +492,9 @@ namespace ISSQNOffline
 				// of the failure only through the false return value.
 				System.Windows.Forms.MessageBox.Show(erro.Message);
 			}
-			// A single exit point. A false result here means either an exception, already shown to
-			// the user, or an execution that did not report a count.
+			// An undeclared status returns false early, without running an earlier command again. A
+			// false result here means either an exception, already shown to the user, or an
+			// execution that did not report a count.
 			return retorno;
         }
 

@@ -542,6 +542,7 @@ namespace ISSQNOffline
                 {
                     prfdecr = Leitura["prfdecr"].ToString();
                 }
+                Leitura.Close();
             }
             catch (Exception ec)
             {

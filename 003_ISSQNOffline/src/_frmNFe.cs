@@ -300,8 +300,9 @@ namespace ISSQNOffline
             finally
             {
                 // Dispose runs even when the load fails, but the grid is still bound to dt and
-                // DblClick goes on reading its rows afterwards.
+                // goes on showing its rows. The reader is closed on every path.
                 dt.Dispose();
+                if (Leitura != null) Leitura.Close();
             }
         }
 
@@ -313,9 +314,8 @@ namespace ISSQNOffline
         {
             try
             {
-                // The test reads dt by the grid's row index, which holds only while the grid is
-                // unsorted; after a column sort the two can point at different rows.
-                if (dt.Rows[dataGridView1.CurrentRow.Index][(0)].ToString() != "")
+                // The test reads the grid's current row, so it follows any column sort.
+                if (dataGridView1.CurrentRow.Cells[(0)].Value.ToString() != "")
                 {
                     txtctr.Text = dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[(0)].Value.ToString();
                     // load looks the invoice up by txtctr, so the control number has to be copied

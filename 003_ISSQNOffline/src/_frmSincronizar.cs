@@ -285,6 +285,8 @@ namespace ISSQNOffline
             // Validation defaults to "SIM". With a DropDownList style, setting Text selects the
             // item whose display text matches.
             cmbValid.Text = "SIM";
+            // MskComboBox starts disabled; the choice is always open here.
+            comp.habilita(cmbValid);
         }
         #region codigo gerado pelo Visual Studio
         

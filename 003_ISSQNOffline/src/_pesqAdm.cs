@@ -104,6 +104,7 @@ namespace ISSQNOffline
             finally
             {
                 dt.Dispose();
+                if (Leitura != null) Leitura.Close();
             }
             dataGridView1.ReadOnly = true;
         }
@@ -111,14 +112,15 @@ namespace ISSQNOffline
         private void DblClick(object sender, EventArgs e)
         {
             // A null cod means the form came from the first constructor, which selects activation.
-            if (cod != null)
+            // With no current row (an empty grid) nothing is picked.
+            if (cod != null && dataGridView1.CurrentRow != null)
             {
-                cod.Text = dt.Rows[dataGridView1.CurrentRow.Index][0].ToString();
-                nom.Text = dt.Rows[dataGridView1.CurrentRow.Index][1].ToString();
+                cod.Text = dataGridView1.CurrentRow.Cells[0].Value.ToString();
+                nom.Text = dataGridView1.CurrentRow.Cells[1].Value.ToString();
             }
-            else
+            else if (dataGridView1.CurrentRow != null)
             {
-                new _retAtivado(_conexao).mAtivarContribuinte(_conexao, _prf, dt.Rows[dataGridView1.CurrentRow.Index][0].ToString(), dt.Rows[dataGridView1.CurrentRow.Index][1].ToString());
+                new _retAtivado(_conexao).mAtivarContribuinte(_conexao, _prf, dataGridView1.CurrentRow.Cells[0].Value.ToString(), dataGridView1.CurrentRow.Cells[1].Value.ToString());
             }
             // The form closes after either action.
             this.Dispose();

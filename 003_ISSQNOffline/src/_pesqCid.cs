@@ -116,24 +116,25 @@ namespace ISSQNOffline
             finally
             {
                 dt.Dispose();
+                if (Leitura != null) Leitura.Close();
             }
 
             dataGridView1.ReadOnly = true;
         }
 
         /// <summary>
-        /// The grid's current row index selects the row in dt; columns 0, 1 and 2 are code, name
-        /// and UF. Whenever cod is set, nom must be too.
+        /// The grid's current row, as shown after any column sort, gives the values; columns 0, 1
+        /// and 2 are code, name and UF. Whenever cod is set, nom must be too.
         /// </summary>
         private void DblClick(object sender, EventArgs e)
         {
-            if (cod != null)
+            if (cod != null && dataGridView1.CurrentRow != null)
             {
-                cod.Text = dt.Rows[dataGridView1.CurrentRow.Index][0].ToString();
-                nom.Text = dt.Rows[dataGridView1.CurrentRow.Index][1].ToString();
+                cod.Text = dataGridView1.CurrentRow.Cells[0].Value.ToString();
+                nom.Text = dataGridView1.CurrentRow.Cells[1].Value.ToString();
                 if (est != null)
                 { 
-                    est.Text = dt.Rows[dataGridView1.CurrentRow.Index][2].ToString(); 
+                    est.Text = dataGridView1.CurrentRow.Cells[2].Value.ToString(); 
                 }
             }
         }

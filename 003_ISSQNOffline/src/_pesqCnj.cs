@@ -124,6 +124,7 @@ namespace ISSQNOffline
             finally
             {
                 dt.Dispose();
+                if (Leitura != null) Leitura.Close();
             }
 
             dataGridView1.ReadOnly = true;

@@ -106,6 +106,7 @@ namespace ISSQNOffline
             finally
             {
                 dt.Dispose();
+                if (Leitura != null) Leitura.Close();
             }
 
             dataGridView1.ReadOnly = true;

@@ -35,6 +35,8 @@ namespace ISSQNOffline
             this._prfn = _prfn;
             this._cnpj = _cnpj;
             this._cnpjn = _cnpjn;
+            setEmp(_cnpj + " - " + _cnpjn);
+            setTit("Pesquisa de Itens de Serviço");
         }
 
         /// <summary>
@@ -115,6 +117,7 @@ namespace ISSQNOffline
             finally
             {
                 dt.Dispose();
+                if (Leitura != null) Leitura.Close();
             }
 
             dataGridView1.ReadOnly = true;
@@ -123,11 +126,11 @@ namespace ISSQNOffline
 
         private void DblClick(object sender, EventArgs e)
         {
-                if (cod != null)
+                if (cod != null && dataGridView1.CurrentRow != null)
                 {
-                    cod.Text = dt.Rows[dataGridView1.CurrentRow.Index][0].ToString();
-                    nom.Text = dt.Rows[dataGridView1.CurrentRow.Index][1].ToString();
-                    alq.Text = dt.Rows[dataGridView1.CurrentRow.Index][2].ToString();
+                    cod.Text = dataGridView1.CurrentRow.Cells[0].Value.ToString();
+                    nom.Text = dataGridView1.CurrentRow.Cells[1].Value.ToString();
+                    alq.Text = dataGridView1.CurrentRow.Cells[2].Value.ToString();
                 }
             // The form disposes itself after every double-click, whether or not any boxes were
             // filled.

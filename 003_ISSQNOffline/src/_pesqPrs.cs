@@ -119,6 +119,7 @@ namespace ISSQNOffline
             finally
             {
                 dt.Dispose();
+                if (Leitura != null) Leitura.Close();
             }
 
             dataGridView1.ReadOnly = true;
@@ -128,10 +129,10 @@ namespace ISSQNOffline
         private void DblClick(object sender, EventArgs e)
         {
             // Without target boxes a double-click only closes the form.
-            if (cod !=null)
+            if (cod !=null && dataGridView1.CurrentRow != null)
             {
-                cod.Text = dt.Rows[dataGridView1.CurrentRow.Index][0].ToString();
-                nom.Text = dt.Rows[dataGridView1.CurrentRow.Index][1].ToString();
+                cod.Text = dataGridView1.CurrentRow.Cells[0].Value.ToString();
+                nom.Text = dataGridView1.CurrentRow.Cells[1].Value.ToString();
             }
             // The form is disposed after any double-click, whether or not the target boxes were
             // given.

@@ -11,6 +11,7 @@ namespace ISSQNOffline
     class _retCidades
     {
         OleDbCommand Comando;
+        OleDbTransaction Transacao;
         OleDbDataReader Leitura;
         String Declaracao;
         Comp comp = new Comp();
@@ -87,11 +88,12 @@ namespace ISSQNOffline
                 // No records, or a first cod of "XXXX", means the local list is already current.
                 if (ret.GetLength(0) > 0 && ((wsoffline.RegCidades[])ret)[0].cod.ToString() != "XXXX")
                 {
-                    // Clears every city before the reload, so an interruption leaves only the
-                    // pages fetched so far.
+                    // Clears every city before the reload, in one transaction with it, so an
+                    // interruption rolls back to the cities stored before.
+                    Transacao = _conexao.BeginTransaction();
                     Declaracao = "DELETE FROM Cidades";
 
-                    Comando = new OleDbCommand(Declaracao, _conexao);
+                    Comando = new OleDbCommand(Declaracao, _conexao, Transacao);
                     Comando.ExecuteNonQuery();
 
                     nPos = 0;
@@ -112,7 +114,7 @@ namespace ISSQNOffline
                             Declaracao = "INSERT INTO Cidades ( cod,nom,est,tmst ) " +
                                                             " VALUES( @cod,@nom,@est,@tmst )";
 
-                            Comando = new OleDbCommand(Declaracao, _conexao);
+                            Comando = new OleDbCommand(Declaracao, _conexao, Transacao);
                             Comando.Parameters.Clear();
                             Comando.Parameters.Add(new OleDbParameter("cod", OleDbType.VarChar));
                             Comando.Parameters.Add(new OleDbParameter("nom", OleDbType.VarChar));
@@ -130,11 +132,13 @@ namespace ISSQNOffline
                         }
                         nPos += 100;
                     }
+                    Transacao.Commit();
                 }
             }
             catch (Exception t)
             {
                 // Errors stop the reload and are recorded as text only.
+                if (Transacao != null) Transacao.Rollback();
                 _erros.Add(t.ToString());
             }
         }

@@ -11,6 +11,7 @@ namespace ISSQNOffline
     class _retConjugados
     {
         OleDbCommand Comando;
+        OleDbTransaction Transacao;
         OleDbDataReader Leitura;
 
         Comp comp = new Comp();
@@ -76,11 +77,12 @@ namespace ISSQNOffline
                 // rows are left untouched. An empty array also skips the download.
                 if (ret.GetLength(0) > 0 && ((ISSQNOffline.wsoffline.RegConjugados[])ret)[0].ctr.ToString() != "XXXX")
                 {
-                    // The local set is wiped and rebuilt in full rather than merged. If a later
-                    // page throws, the catch leaves the table holding only the pages inserted so
-                    // far.
+                    // The local set is wiped and rebuilt in full rather than merged, in one
+                    // transaction. If a later page throws, the catch rolls it back and the table
+                    // keeps what it held before.
+                    Transacao = _conexao.BeginTransaction();
                     Declaracao = "DELETE FROM Conjugados WHERE (prf = @prf) AND (cnp = @cnp)";
-                    Comando = new OleDbCommand(Declaracao, _conexao);
+                    Comando = new OleDbCommand(Declaracao, _conexao, Transacao);
                     Comando.Parameters.Clear();
                     Comando.Parameters.Add(new OleDbParameter("prf", OleDbType.VarChar));
                     Comando.Parameters.Add(new OleDbParameter("cnp", OleDbType.VarChar));
@@ -109,7 +111,7 @@ namespace ISSQNOffline
 
                             " VALUES( @prf,@cnp,@ctr,@ser,@nff,@dtl,@imp,@ent,@ano,@mes,@cnc,@nla,@tmst )";
 
-                            Comando = new OleDbCommand(Declaracao, _conexao);
+                            Comando = new OleDbCommand(Declaracao, _conexao, Transacao);
 
                             Comando.Parameters.Clear();
                             Comando.Parameters.Add(new OleDbParameter("prf", OleDbType.VarChar));
@@ -171,11 +173,13 @@ namespace ISSQNOffline
                         // records. A different page size would skip or repeat records.
                         nPos += 100;
                     }
+                    Transacao.Commit();
 
                 }
             }
             catch (Exception erro)
             {
+                if (Transacao != null) Transacao.Rollback();
                 _erros.Add(erro.ToString());
             }
         }

@@ -13,6 +13,7 @@ namespace ISSQNOffline
     class _retContribuintesADM
     {
         private OleDbCommand Comando;
+        private OleDbTransaction Transacao;
 
         private String Declaracao;
         private bool _erro = new bool();
@@ -50,8 +51,9 @@ namespace ISSQNOffline
                 ret = wsmj.RetContribuintesADM(_usr, comp.pPwd, nPos);
                 if (ret.GetLength(0) > 0) {
                    // Only this prf's rows are removed, and only after data arrived.
+                   Transacao = _conexao.BeginTransaction();
                    Declaracao = "DELETE FROM ContribuintesADM WHERE (prf = @prf)";
-                   Comando = new OleDbCommand(Declaracao, _conexao);
+                   Comando = new OleDbCommand(Declaracao, _conexao, Transacao);
                    Comando.Parameters.Clear();
                    Comando.Parameters.Add(new OleDbParameter("prf", OleDbType.VarChar));
                    Comando.Parameters["prf"].Value = _prf;
@@ -78,7 +80,7 @@ namespace ISSQNOffline
                                       + "("
                                       + "@prf, @cod, @nom, @tmst"
                                       + ")";
-                           Comando = new OleDbCommand(Declaracao, _conexao);
+                           Comando = new OleDbCommand(Declaracao, _conexao, Transacao);
                            Comando.Parameters.Clear();
                            Comando.Parameters.Add(new OleDbParameter("prf", OleDbType.VarChar));
                            Comando.Parameters.Add(new OleDbParameter("cod", OleDbType.VarChar));
@@ -97,11 +99,13 @@ namespace ISSQNOffline
                        }
                        nPos += 100;
                    }
+                   Transacao.Commit();
                }
             }
             catch (Exception ex)
             {
-                // Anything deleted or inserted before the failure stays in place.
+                // Anything deleted or inserted before the failure is rolled back.
+                if (Transacao != null) Transacao.Rollback();
                 _erros.Add(ex.ToString());
             }
         }

@@ -12,6 +12,7 @@ namespace ISSQNOffline
     class _retContribuintesCTB
     {
         private OleDbCommand Comando;
+        private OleDbTransaction Transacao;
 
         private String Declaracao;
         private bool _erro = new bool();
@@ -51,8 +52,9 @@ namespace ISSQNOffline
                 {
                     // Rows are deleted only after the service returned data, and only for this
                     // prf.
+                    Transacao = _conexao.BeginTransaction();
                     Declaracao = "DELETE FROM ContribuintesADM WHERE (prf = @prf)";
-                    Comando = new OleDbCommand(Declaracao, _conexao);
+                    Comando = new OleDbCommand(Declaracao, _conexao, Transacao);
                     Comando.Parameters.Clear();
                     Comando.Parameters.Add(new OleDbParameter("prf", OleDbType.VarChar));
                     Comando.Parameters["prf"].Value = _prf;
@@ -80,7 +82,7 @@ namespace ISSQNOffline
                                        + "("
                                        + "@prf, @cod, @nom, @tmst"
                                        + ")";
-                            Comando = new OleDbCommand(Declaracao, _conexao);
+                            Comando = new OleDbCommand(Declaracao, _conexao, Transacao);
                             Comando.Parameters.Clear();
                             Comando.Parameters.Add(new OleDbParameter("prf", OleDbType.VarChar));
                             Comando.Parameters.Add(new OleDbParameter("cod", OleDbType.VarChar));
@@ -99,12 +101,14 @@ namespace ISSQNOffline
                         }
                         nPos += 100;
                     }
+                    Transacao.Commit();
                 }
             }
             catch (Exception ex)
             {
-                // On failure, the delete and every page inserted so far are kept, so the prf may
-                // be left partly loaded.
+                // On failure, the delete and every page inserted so far are rolled back, so the
+                // prf keeps the rows it had.
+                if (Transacao != null) Transacao.Rollback();
                 _erros.Add(ex.ToString());
             }
         }

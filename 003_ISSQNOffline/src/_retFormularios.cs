@@ -11,6 +11,7 @@ namespace ISSQNOffline
     class _retFormularios
     {
         OleDbCommand Comando;
+        OleDbTransaction Transacao;
         OleDbDataReader Leitura;
         String Declaracao;
         Comp comp = new Comp();
@@ -101,11 +102,12 @@ namespace ISSQNOffline
                 // download, and the local rows are kept untouched.
                 if (ret.GetLength(0) > 0 && ((wsoffline.RegFormularios[])ret)[0].ctr.ToString() != "XXXX")
                 {
-                    // All rows for the pair are removed before refilling, so a failure part-way
-                    // through the pages leaves the table only partly filled.
+                    // All rows for the pair are removed before refilling, in one transaction, so a
+                    // failure part-way through the pages leaves the table as it was.
+                    Transacao = _conexao.BeginTransaction();
                     Declaracao = "DELETE FROM Formularios WHERE (prf = @prf) AND (cnp = @cnp)";
 
-                    Comando = new OleDbCommand(Declaracao, _conexao);
+                    Comando = new OleDbCommand(Declaracao, _conexao, Transacao);
                     Comando.Parameters.Clear();
                     Comando.Parameters.Add(new OleDbParameter("prf", OleDbType.VarChar));
                     Comando.Parameters.Add(new OleDbParameter("cnp", OleDbType.VarChar));
@@ -134,7 +136,7 @@ namespace ISSQNOffline
                             Declaracao = "INSERT INTO Formularios ( prf,cnp,ctr,nff,dtl,imp,ent,ano,mes,cnc,nla,tmst ) " +
                                                             " VALUES( @prf,@cnp,@ctr,@nff,@dtl,@imp,@ent,@ano,@mes,@cnc,@nla,@tmst )";
 
-                            Comando = new OleDbCommand(Declaracao, _conexao);
+                            Comando = new OleDbCommand(Declaracao, _conexao, Transacao);
                             Comando.Parameters.Clear();
                             Comando.Parameters.Add(new OleDbParameter("prf", OleDbType.VarChar));
                             Comando.Parameters.Add(new OleDbParameter("cnp", OleDbType.VarChar));
@@ -189,12 +191,14 @@ namespace ISSQNOffline
                         }
                         nPos += 100;
                     }
+                    Transacao.Commit();
                 }
             }
             catch (Exception t)
             {
                 // Any exception stops the whole download and is only recorded as text; rows
-                // already written stay in place.
+                // already written are rolled back.
+                if (Transacao != null) Transacao.Rollback();
                 _erros.Add(t.ToString());
             }
         }

@@ -11,6 +11,7 @@ namespace ISSQNOffline
     class _retItens
     {
         OleDbCommand Comando;
+        OleDbTransaction Transacao;
         OleDbDataReader Leitura;
         String Declaracao;
         Comp comp = new Comp();
@@ -92,11 +93,12 @@ namespace ISSQNOffline
                 // An empty reply, or a first leg_cod of "XXXX", leaves the local items unchanged.
                 if (ret.GetLength(0) > 0 && ((wsoffline.RegItens[])ret)[0].leg_cod.ToString() != "XXXX")
                 {
-                    // Removes every item of the pair before the reload, so a partial failure
-                    // leaves an incomplete list.
+                    // Removes every item of the pair before the reload, in one transaction, so a
+                    // partial failure rolls back to the list stored before.
+                    Transacao = _conexao.BeginTransaction();
                     Declaracao = "DELETE FROM Itens WHERE (prf = @prf) AND (cnp = @cnp)";
 
-                    Comando = new OleDbCommand(Declaracao, _conexao);
+                    Comando = new OleDbCommand(Declaracao, _conexao, Transacao);
                     Comando.Parameters.Clear();
                     Comando.Parameters.Add(new OleDbParameter("prf", OleDbType.VarChar));
                     Comando.Parameters.Add(new OleDbParameter("cnp", OleDbType.VarChar));
@@ -120,7 +122,7 @@ namespace ISSQNOffline
                             Declaracao = "INSERT INTO Itens ( prf,cnp,cod,nom,loc,obs,ori,alq,tmst ) " +
                                                             " VALUES( @prf,@cnp,@cod,@nom,@loc,@obs,@ori,@alq,@tmst )";
 
-                            Comando = new OleDbCommand(Declaracao, _conexao);
+                            Comando = new OleDbCommand(Declaracao, _conexao, Transacao);
                             Comando.Parameters.Clear();
                             Comando.Parameters.Add(new OleDbParameter("prf", OleDbType.VarChar));
                             Comando.Parameters.Add(new OleDbParameter("cnp", OleDbType.VarChar));
@@ -153,11 +155,13 @@ namespace ISSQNOffline
                         }
                         nPos += 100;
                     }
+                    Transacao.Commit();
                 }
             }
             catch (Exception t)
             {
                 // Any exception ends the download and is only recorded as text.
+                if (Transacao != null) Transacao.Rollback();
                 _erros.Add(t.ToString());
             }
         }

@@ -15,6 +15,7 @@ namespace ISSQNOffline
     {
         private bool _erro;
         private OleDbCommand Comando;
+        private OleDbTransaction Transacao;
         private OleDbDataReader Leitura;
         private string Declaracao;
         private Comp comp = new Comp();
@@ -86,11 +87,13 @@ namespace ISSQNOffline
 
                 if (((wsoffline.RegItensAll[])ret).GetLength(0) > 0 && ((wsoffline.RegItensAll[])ret)[0].leg_cod.ToString() != "XXXX")
                 {
-                    // The whole prf catalogue is deleted before any page is fetched. A failure
-                    // during paging therefore leaves only the pages inserted so far.
+                    // The whole prf catalogue is deleted before any page is fetched, in one
+                    // transaction. A failure during paging therefore rolls back to the catalogue
+                    // stored before.
+                    Transacao = _conexao.BeginTransaction();
                     Declaracao = "DELETE FROM ItensAll WHERE (prf = @prf)";
 
-                    Comando = new OleDbCommand(Declaracao, _conexao);
+                    Comando = new OleDbCommand(Declaracao, _conexao, Transacao);
                     Comando.Parameters.Clear();
                     Comando.Parameters.Add(new OleDbParameter("prf", OleDbType.VarChar));
                     Comando.Parameters["prf"].Value = _prf;
@@ -113,7 +116,7 @@ namespace ISSQNOffline
                             // The parameters are added in the same order as the column list,
                             // because OleDb binds them by position.
                             Declaracao = "INSERT INTO ItensAll ( prf,cod,nom,loc,obs,ori,alq,tmst )  VALUES( @prf,@cod,@nom,@loc,@obs,@ori,@alq,@tmst )";
-                            Comando = new OleDbCommand(Declaracao, _conexao);
+                            Comando = new OleDbCommand(Declaracao, _conexao, Transacao);
                             Comando.Parameters.Clear();
                             Comando.Parameters.Add(new OleDbParameter("prf", OleDbType.VarChar));
                             Comando.Parameters.Add(new OleDbParameter("cod", OleDbType.VarChar));
@@ -139,10 +142,12 @@ namespace ISSQNOffline
                         // or fetched twice.
                         nPos += 100;
                     }
+                    Transacao.Commit();
                 }
             }
             catch (Exception ex)
             {
+                if (Transacao != null) Transacao.Rollback();
                 _erros.Add(ex.ToString());
             }
         }

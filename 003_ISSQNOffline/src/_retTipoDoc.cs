@@ -14,6 +14,7 @@ namespace ISSQNOffline
     class _retTipoDoc 
     {
         private OleDbCommand Comando;
+        private OleDbTransaction Transacao;
         private OleDbDataReader Leitura;
         private string Declaracao;
         private Comp comp; 
@@ -96,8 +97,9 @@ namespace ISSQNOffline
 
                         // Every stored type for prf is removed first, so the table ends up holding
                         // exactly what the paging below returns.
+                        Transacao = _conexao.BeginTransaction();
                         Declaracao = "DELETE FROM TipoDoc WHERE (prf = @prf)";
-                        Comando = new OleDbCommand(Declaracao, _conexao);
+                        Comando = new OleDbCommand(Declaracao, _conexao, Transacao);
                         Comando.Parameters.Clear();
                         Comando.Parameters.Add(new OleDbParameter("prf", OleDbType.VarChar));
                         Comando.Parameters["prf"].Value = _prf;
@@ -123,7 +125,7 @@ namespace ISSQNOffline
                                         + ")  VALUES( @prf,@cod,@nom,@tmst"
                                         + " )";
 
-                                Comando = new OleDbCommand(Declaracao, _conexao);
+                                Comando = new OleDbCommand(Declaracao, _conexao, Transacao);
 
                                 Comando.Parameters.Clear();
 
@@ -143,13 +145,15 @@ namespace ISSQNOffline
                             }
                             nPos += 100;
                         }
+                        Transacao.Commit();
                     }
                 
             }
             catch (Exception Erro)
             {
-                // A failure after the DELETE leaves only the types inserted so far. The exception
-                // text goes to pErros.
+                // A failure after the DELETE rolls it back with the types inserted so far. The
+                // exception text goes to pErros.
+                if (Transacao != null) Transacao.Rollback();
                 _erros.Add(Erro.ToString());
             }
         }

@@ -52,6 +52,8 @@ namespace TorvaNo
             ds = new DataSet();
             da = new System.Data.Odbc.OdbcDataAdapter(cmd);
             da.Fill(ds,"MyTable");
+            da.Dispose();
+            cmd.Dispose();
             
             rd.SetDataSource(ds);
             // The report is bound to the whole data set first, then to its first table.

@@ -47,6 +47,22 @@ namespace System.Data.OleDb
         public void Close() { sqlite.Close(); }
 
         public void Dispose() { sqlite.Dispose(); }
+
+        public OleDbTransaction BeginTransaction()
+        {
+            return new OleDbTransaction(sqlite.BeginTransaction());
+        }
+    }
+
+    public class OleDbTransaction
+    {
+        internal SqliteTransaction sqlite;
+
+        internal OleDbTransaction(SqliteTransaction sqlite) { this.sqlite = sqlite; }
+
+        public void Commit() { sqlite.Commit(); }
+
+        public void Rollback() { sqlite.Rollback(); }
     }
 
     public class OleDbParameter
@@ -107,6 +123,7 @@ namespace System.Data.OleDb
         public string CommandText;
         public CommandType CommandType = CommandType.Text;
         public OleDbConnection Connection;
+        public OleDbTransaction Transaction;
         public OleDbParameterCollection Parameters = new OleDbParameterCollection();
 
         public OleDbCommand() { }
@@ -117,12 +134,18 @@ namespace System.Data.OleDb
             Connection = connection;
         }
 
+        public OleDbCommand(string cmdText, OleDbConnection connection, OleDbTransaction transaction) : this(cmdText, connection)
+        {
+            Transaction = transaction;
+        }
+
         /// <summary>
         /// Troca o n-ésimo @nome do texto (fora de aspas) por @pn e lhe dá o n-ésimo parâmetro.
         /// </summary>
         private SqliteCommand Prepara()
         {
             SqliteCommand cmd = Connection.sqlite.CreateCommand();
+            if (Transaction != null) cmd.Transaction = Transaction.sqlite;
             StringBuilder sql = new StringBuilder();
             string s = CommandText;
             int n = 0;

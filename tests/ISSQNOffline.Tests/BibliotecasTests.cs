@@ -21,7 +21,19 @@ namespace ISSQNOffline.Tests
             Assert.Equal("10/05/2024", c.date_port("2024-05-10"));
             Assert.Equal("007", c.zeroesq("7", 3));
             Assert.Equal("12345678000190", c.FiltraNumeros("12.345.678/0001-90"));
+            Assert.Equal("1234", c.FiltraNumeros("  12-34"));
+            Assert.Equal("ABCD", c.FiltraLetras("  AB-CD"));
+            Assert.Equal(System.DateTime.Now.ToString("yyyy.MM.dd HH"), c.timestamp().Substring(0, 13));
             Assert.Equal(new System.DateTime(2024, 5, 31), c.DateEOF(new System.DateTime(2024, 5, 10)));
+        }
+
+        [Fact]
+        public void AnoEDolarDaComp()
+        {
+            app::ISSQNOffline.Comp c = new app::ISSQNOffline.Comp();
+            Assert.Equal("1234567.89", c.dolar(1234567.89m));
+            TextBox ano = new TextBox { Text = System.DateTime.Now.Year.ToString() };
+            Assert.Empty(Tela.Modais(() => Assert.True(c.validaAno(ano))));
         }
 
         [Fact]

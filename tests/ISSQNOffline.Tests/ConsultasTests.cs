@@ -1,5 +1,7 @@
 extern alias app;
 using System;
+using System.ComponentModel;
+using System.Data;
 using System.Windows.Forms;
 using app::ISSQNOffline;
 using Xunit;
@@ -74,6 +76,53 @@ namespace ISSQNOffline.Tests
                 Application.DoEvents();
                 Assert.True(f.IsDisposed);
             }
+        }
+
+        private static Form[] Escolhas(Banco b, TextBox cod)
+        {
+            TextBox nom = new TextBox(), outro = new TextBox();
+            return new Form[] {
+                new _pesqTom(b.cn, Banco.Prf, "PREFEITURA", Banco.Cnpj, "EMPRESA", cod, nom),
+                new _pesqPrs(b.cn, Banco.Prf, "PREFEITURA", Banco.Cnpj, "EMPRESA", cod, nom),
+                new _pesqCid(b.cn, Banco.Prf, "PREFEITURA", Banco.Cnpj, "EMPRESA", cod, nom, outro),
+                new _pesqItens(b.cn, Banco.Prf, "PREFEITURA", Banco.Cnpj, "EMPRESA", cod, nom, outro),
+                new _pesqItensAll(b.cn, Banco.Prf, "PREFEITURA", Banco.Cnpj, "EMPRESA", cod, nom, outro),
+                new _pesqAdm(b.cn, Banco.Prf, "PREFEITURA", Banco.Cnpj, "EMPRESA", cod, nom) };
+        }
+
+        [Fact]
+        public void AEscolhaSegueAOrdemDaGradeEGradeVaziaNaoQuebra()
+        {
+            using (Banco b = Dados())
+            {
+                b.Sql("INSERT INTO ItensAll (prf, cod, nom, alq) VALUES ('0001', '17.01', 'CONSULTORIA', 5)");
+                b.Sql("INSERT INTO Prestadores (prf, cnp, cod, nom) VALUES ('0001', '11.222.333/0001-81', '55.666.777/0001-81', 'TRANSPORTES DELTA')");
+                b.Sql("INSERT INTO ContribuintesADM (prf, cod, nom) VALUES ('0001', '55.666.777/0001-81', 'PADARIA GAMA LTDA')");
+                b.Sql("INSERT INTO ContribuintesADM (prf, cod, nom) VALUES ('0001', '66.777.888/0001-81', 'OFICINA ZETA')");
+                TextBox cod = new TextBox();
+                Form[] telas = Escolhas(b, cod);
+                // Cada grade vem na ordem do SQL (nome ou código); invertida pelo usuário, a
+                // primeira linha mostrada é a última da tabela.
+                int[] coluna = { 1, 1, 1, 0, 0, 1 };
+                for (int i = 0; i < telas.Length; i++)
+                {
+                    Tela.Mostra(telas[i]);
+                    DataTable dt = Tela.Grade(telas[i]);
+                    DataGridView g = Tela.Campo<DataGridView>(telas[i], "dataGridView1");
+                    g.Sort(g.Columns[coluna[i]], ListSortDirection.Descending);
+                    g.CurrentCell = g.Rows[0].Cells[0];
+                    Tela.Chama(telas[i], "DblClick", g, EventArgs.Empty);
+                    Assert.Equal(dt.Rows[dt.Rows.Count - 1][0], cod.Text);
+                    telas[i].Dispose();
+                }
+            }
+            using (Banco b = new Banco())
+                foreach (Form t in Escolhas(b, new TextBox()))
+                {
+                    Tela.Mostra(t);
+                    Tela.Chama(t, "DblClick", Tela.Campo<DataGridView>(t, "dataGridView1"), EventArgs.Empty);
+                    t.Dispose();
+                }
         }
 
         [Fact]

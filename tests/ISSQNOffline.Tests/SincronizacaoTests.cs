@@ -1,5 +1,9 @@
 extern alias app;
+using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Net;
 using System.Windows.Forms;
 using app::ISSQNOffline;
 using Xunit;
@@ -17,7 +21,10 @@ namespace ISSQNOffline.Tests
             Tela.Mostra(f);
             Tela.Campo<TextBox>(f, "txtUsr").Text = usr;
             Tela.Campo<TextBox>(f, "txtSnh").Text = snh;
-            Tela.Campo<ComboBox>(f, "cmbValid").SelectedValue = validar;
+            ComboBox valida = Tela.Campo<ComboBox>(f, "cmbValid");
+            Assert.True(valida.Enabled);
+            Assert.Equal(SystemColors.Control, valida.BackColor);
+            valida.SelectedValue = validar;
             List<string> vistas = Tela.Modais(() => Tela.Clica(f, "btSincronizar_Click"));
             foreach (object linha in Tela.Campo<ListBox>(f, "listBox1").Items)
                 Assert.DoesNotContain("Exception", linha.ToString());
@@ -129,6 +136,56 @@ namespace ISSQNOffline.Tests
                 Tela.Mostra(f);
                 Assert.Equal("PADARIA GAMA LTDA", Tela.Grade(f).Rows[1][1]);
                 f.Close();
+
+                // A nota recusada de um contribuinte atendido também faz perguntar antes do envio.
+                b.Sql("INSERT INTO Nfe (prf, cnp, ctr, cnpj, cnpjn, dat, item1, val, val1) VALUES ('0001', '11.222.333/0001-81', '00000001', '33.444.555/0001-81', 'COMERCIO ALFA LTDA', '2024-05-10', '01.01', 0, 0)");
+                Assert.StartsWith("Inconsistência na validação!", Sincroniza(b, "admin", "admin123", "NAO")[0]);
+            }
+        }
+
+        // O proxy do programa, com a rede caindo depois de tantos pedidos.
+        private class RedeQueCai : app::ISSQNOffline.wsoffline.webservice
+        {
+            private int pedidos;
+
+            public RedeQueCai(int pedidos) { this.pedidos = pedidos; }
+
+            protected override WebRequest GetWebRequest(Uri uri)
+            {
+                if (pedidos-- <= 0) throw new WebException("Rede fora do ar");
+                return base.GetWebRequest(uri);
+            }
+        }
+
+        [Fact]
+        public void RedeQueCaiNoMeioGuardaOQueHaviaEMarcaOErro()
+        {
+            using (Banco b = new Banco().Padrao())
+            using (new Servidor())
+            {
+                // A baixa cai depois de apagar: os tipos guardados voltam.
+                b.Sql("INSERT INTO TipoDoc (prf, cod, nom, tmst) VALUES ('0001', '9', 'ANTIGO', '2000-01-01 00:00:00')");
+                Assert.Single(new _retTipoDoc(b.cn, new RedeQueCai(1), Banco.Prf, Banco.Cnpj).pErros);
+                Assert.Equal("ANTIGO", b.Valor("SELECT nom FROM TipoDoc"));
+
+                b.Sql("INSERT INTO Prestadores (prf, cnp, cod, nom) VALUES ('0001', '11.222.333/0001-81', '44.555.666/0001-81', 'SERVICOS BETA LTDA')");
+                b.Sql("INSERT INTO DecConjugadas (prf, cnp, ano, mes, ctr, ser, cnpj, dat, val) VALUES ('0001', '11.222.333/0001-81', '2024', '05', '11', 'A', '44.555.666/0001-81', '2024-05-10', 100)");
+                Assert.True(new _envPrestadores(b.cn, new RedeQueCai(0), Banco.Prf, Banco.Cnpj, "NAO").erro);
+                Assert.True(new _envDecConjugada(b.cn, new RedeQueCai(0), Banco.Prf, Banco.Cnpj, "NAO").erro);
+
+                // A validação cai na segunda nota: a que ela não viu faz perguntar antes do envio.
+                foreach (string ctr in new[] { "00000001", "00000002" })
+                    b.Sql("INSERT INTO Nfe (prf, cnp, ctr, cnpj, cnpjn, dat, item1, val, val1) VALUES ('0001', '11.222.333/0001-81', '" + ctr + "', '33.444.555/0001-81', 'COMERCIO ALFA LTDA', '2024-05-10', '01.01', 1000, 1000)");
+                _envNfe n = null;
+                List<string> vistas = Tela.Modais(() => n = new _envNfe(b.cn, new RedeQueCai(1), Banco.Prf, Banco.Cnpj, "NAO", "NAO", "contribuinte"));
+                Assert.StartsWith("Inconsistência na validação!", vistas.Single());
+                Assert.True(n.erro);
+
+                // Com a rede de volta, só validar não é erro.
+                n = new _envNfe(b.cn, new app::ISSQNOffline.wsoffline.webservice(), Banco.Prf, Banco.Cnpj, "NAO", "SIM", "contribuinte");
+                Assert.False(n.erro);
+                Assert.Empty(n.pErros);
+                Assert.Equal("2", b.Valor("SELECT COUNT(*) FROM Nfe WHERE err = 'Registro validado!'"));
             }
         }
     }
