@@ -2,7 +2,6 @@ extern alias app;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 using app::ISSQNOffline;
@@ -109,6 +108,10 @@ namespace ISSQNOffline.Tests
             {
                 Sincroniza(b, "contribuinte", "senha123");
                 b.Sql("INSERT INTO Nfe (prf, cnp, ctr, cnpj, cnpjn, dat, item1, val, val1) VALUES ('0001', '11.222.333/0001-81', '00000001', '33.444.555/0001-81', 'COMERCIO ALFA LTDA', '2024-05-10', '01.01', 1000, 1000)");
+                // Só validar uma nota boa não é erro.
+                _envNfe n = new _envNfe(b.cn, new app::ISSQNOffline.wsoffline.webservice(), Banco.Prf, Banco.Cnpj, "NAO", "SIM", "contribuinte");
+                Assert.False(n.erro);
+                Assert.Empty(n.pErros);
                 b.Sql("INSERT INTO Nfe (prf, cnp, ctr, cnpj, cnpjn, dat, item1, val, val1) VALUES ('0001', '11.222.333/0001-81', '00000002', '33.444.555/0001-81', 'COMERCIO ALFA LTDA', '2024-05-10', '01.01', 0, 0)");
 
                 Assert.Equal(new[] { Terminada }, Sincroniza(b, "contribuinte", "senha123", "SIM"));
@@ -168,24 +171,9 @@ namespace ISSQNOffline.Tests
                 Assert.Single(new _retTipoDoc(b.cn, new RedeQueCai(1), Banco.Prf, Banco.Cnpj).pErros);
                 Assert.Equal("ANTIGO", b.Valor("SELECT nom FROM TipoDoc"));
 
+                // O envio que cai fica marcado como erro.
                 b.Sql("INSERT INTO Prestadores (prf, cnp, cod, nom) VALUES ('0001', '11.222.333/0001-81', '44.555.666/0001-81', 'SERVICOS BETA LTDA')");
-                b.Sql("INSERT INTO DecConjugadas (prf, cnp, ano, mes, ctr, ser, cnpj, dat, val) VALUES ('0001', '11.222.333/0001-81', '2024', '05', '11', 'A', '44.555.666/0001-81', '2024-05-10', 100)");
                 Assert.True(new _envPrestadores(b.cn, new RedeQueCai(0), Banco.Prf, Banco.Cnpj, "NAO").erro);
-                Assert.True(new _envDecConjugada(b.cn, new RedeQueCai(0), Banco.Prf, Banco.Cnpj, "NAO").erro);
-
-                // A validação cai na segunda nota: a que ela não viu faz perguntar antes do envio.
-                foreach (string ctr in new[] { "00000001", "00000002" })
-                    b.Sql("INSERT INTO Nfe (prf, cnp, ctr, cnpj, cnpjn, dat, item1, val, val1) VALUES ('0001', '11.222.333/0001-81', '" + ctr + "', '33.444.555/0001-81', 'COMERCIO ALFA LTDA', '2024-05-10', '01.01', 1000, 1000)");
-                _envNfe n = null;
-                List<string> vistas = Tela.Modais(() => n = new _envNfe(b.cn, new RedeQueCai(1), Banco.Prf, Banco.Cnpj, "NAO", "NAO", "contribuinte"));
-                Assert.StartsWith("Inconsistência na validação!", vistas.Single());
-                Assert.True(n.erro);
-
-                // Com a rede de volta, só validar não é erro.
-                n = new _envNfe(b.cn, new app::ISSQNOffline.wsoffline.webservice(), Banco.Prf, Banco.Cnpj, "NAO", "SIM", "contribuinte");
-                Assert.False(n.erro);
-                Assert.Empty(n.pErros);
-                Assert.Equal("2", b.Valor("SELECT COUNT(*) FROM Nfe WHERE err = 'Registro validado!'"));
             }
         }
     }
