@@ -15,7 +15,7 @@ using Xunit;
 namespace ISSQNOffline.Tests
 {
     /// <summary>
-    /// Um banco local novo (o esquema de 003_ISSQNOffline) aberto pela conexão do programa.
+    /// Um banco local novo (o esquema de ISSQNOffline) aberto pela conexão do programa.
     /// </summary>
     public class Banco : IDisposable
     {
@@ -30,7 +30,7 @@ namespace ISSQNOffline.Tests
             File.WriteAllBytes(Path.Combine(Pasta, "ISSQNOffline.mdb"), new byte[0]);
             cn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(Pasta, "ISSQNOffline.mdb"));
             cn.Open();
-            Sql(File.ReadAllText(Path.Combine(Raiz, "003_ISSQNOffline/ISSQNOffline.sql")));
+            Sql(File.ReadAllText(Path.Combine(Raiz, "ISSQNOffline/ISSQNOffline.sql")));
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 namespace ISSQNOffline.Properties {
     /// <summary>
     /// Imagens dos botões. As originais não vieram com o código: cada uma é um PNG em branco de
-    /// 003_ISSQNOffline/Resources, embutido no executável.
+    /// ISSQNOffline/Resources, embutido no executável.
     /// </summary>
     internal class Resources {
 
