@@ -228,17 +228,17 @@ namespace ISSQNOffline
                     // text must be saved that way.
                     fluxotexto = new StreamReader(arquivo, Encoding.Default);
                     string[] linha = null;
-                    // Errors are stored from index 1 upward, and b holds the count. The grid loop
-                    // below reads erro[1] through erro[b].
+                    // Errors are stored from index 1 upward, and qtdErros holds the count. The grid
+                    // loop below reads erro[1] through erro[qtdErros].
                     string[] erro = new string[100000];
-                    int b = 0;
-                    // a is a pass/fail flag. The header sets it, and detail lines are checked only
-                    // while it is true. Most checks below set it back to true when they pass, so a
-                    // single later passing check re-enables it.
-                    bool a = false;
-                    double vs1_1 = 0;
-                    double vs2_1 = 0;
-                    double vs3_1 = 0;
+                    int qtdErros = 0;
+                    // valido is a pass/fail flag. The header sets it, and detail lines are checked
+                    // only while it is true. Most checks below set it back to true when they pass,
+                    // so a single later passing check re-enables it.
+                    bool valido = false;
+                    double vs1 = 0;
+                    double vs2 = 0;
+                    double vs3 = 0;
                     // registro counts every physical line read, including the header and the
                     // trailer. The trailer's line total must equal it. For example: header, 3
                     // details and trailer give registro = 5.
@@ -256,272 +256,272 @@ namespace ISSQNOffline
                         {
                             if (linha[1] == "000001")
                             {
-                                a = true;
+                                valido = true;
                             }
                             else
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  +"] - Primeira linha (Identificação do Arquivo) tem que ser número 000001.";
-                                a = false;
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  +"] - Primeira linha (Identificação do Arquivo) tem que ser número 000001.";
+                                valido = false;
                             }
                             if (linha[2] == "FENTETRO" || linha[2] == "ISSQN")
                             {
-                                a = true;
+                                valido = true;
                             }
                             else
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Identificação do arquivo tem que ser FENTETRO.";
-                                a = false;
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Identificação do arquivo tem que ser FENTETRO.";
+                                valido = false;
                             }
                         }
 
                         // Detail line. It has fields up to index 58, with optional rates at 59
                         // through 61 that are used in the second pass.
-                        if (linha[0] == "1" & a == true)
+                        if (linha[0] == "1" & valido == true)
                         {
                             // Fields 2 and 3 are the two CNPJ/CPF numbers. Each is checked by
                             // comp.mskcnpjcpf.
-                            if (comp.mskcnpjcpf(linha[2].ToString()))
+                            if (comp.mskcnpjcpf(linha[2]))
                             {
-                                a = true;
+                                valido = true;
                             }
                             else
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - " + linha[2].ToString() + " - CNPJ/CPF inválido.";
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - " + linha[2] + " - CNPJ/CPF inválido.";
                             }
-                            if (comp.mskcnpjcpf(linha[3].ToString()))
+                            if (comp.mskcnpjcpf(linha[3]))
                             {
-                                a = true;
-                            }
-                            else
-                            {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - " + linha[3].ToString() + " - CNPJ/CPF inválido.";
-                            }
-                            if (linha[9].ToString() != "")
-                            {
-                                a = true;
+                                valido = true;
                             }
                             else
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - R.Social não informada.";
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - " + linha[3] + " - CNPJ/CPF inválido.";
                             }
-                            if (linha[10].ToString() != "")
+                            if (linha[9] != "")
                             {
-                                a = true;
-                            }
-                            else
-                            {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Endereço não informado.";
-                            }
-                            if (linha[11].ToString() != "")
-                            {
-                                a = true;
+                                valido = true;
                             }
                             else
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Número (Endereço) não informado.";
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - R.Social não informada.";
                             }
-                            if (linha[15].ToString() != "")
+                            if (linha[10] != "")
                             {
-                                a = true;
+                                valido = true;
                             }
                             else
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Cidade não informada.";
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Endereço não informado.";
+                            }
+                            if (linha[11] != "")
+                            {
+                                valido = true;
+                            }
+                            else
+                            {
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Número (Endereço) não informado.";
+                            }
+                            if (linha[15] != "")
+                            {
+                                valido = true;
+                            }
+                            else
+                            {
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Cidade não informada.";
                             }
                             // This repeats the field-15 check, so an empty city adds two identical
                             // errors.
-                            if (linha[15].ToString() != "")
+                            if (linha[15] != "")
                             {
-                                a = true;
+                                valido = true;
                             }
                             else
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Cidade não informada.";
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Cidade não informada.";
                             }
-                            if (linha[16].ToString() != "")
+                            if (linha[16] != "")
                             {
-                                a = true;
-                            }
-                            else
-                            {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - UF não informada.";
-                            }
-                            if (linha[17].ToString() != "")
-                            {
-                                a = true;
+                                valido = true;
                             }
                             else
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - CEP não informado.";
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - UF não informada.";
                             }
-                            if (linha[37].ToString() != "")
+                            if (linha[17] != "")
                             {
-                                a = true;
+                                valido = true;
                             }
                             else
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Local da Execução não informado.";
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - CEP não informado.";
+                            }
+                            if (linha[37] != "")
+                            {
+                                valido = true;
+                            }
+                            else
+                            {
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Local da Execução não informado.";
                             }
                             // The retention flag must be exactly "SIM" or "NAO", in upper case.
-                            if (linha[38].ToString() == "SIM" || linha[38].ToString() == "NAO")
+                            if (linha[38] == "SIM" || linha[38] == "NAO")
                             {
-                                a = true;
+                                valido = true;
                             }
                             else
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Imposto Retido: informar [SIM/NAO].";
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Imposto Retido: informar [SIM/NAO].";
                             }
                             // The service description must be 1 to 700 characters after trimming.
-                            if (linha[39].Trim().Length > 0 && linha[39].Trim().Length <= 700 && linha[39].ToString() != "")
+                            if (linha[39].Trim().Length > 0 && linha[39].Trim().Length <= 700 && linha[39] != "")
                             {
-                                a = true;
+                                valido = true;
                             }
                             else
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Descrição do serviço não informada.";
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Descrição do serviço não informada.";
                             }
                             // Up to three service items are allowed, in pairs: item code at 40, 42
                             // and 44, with value at 41, 43 and 45. A non-empty code must exist in
                             // the item table for this prf and CNPJ. A positive value without a
                             // code is an error, and an empty code with a zero value is allowed.
-                            if (linha[40].ToString() != "")
+                            if (linha[40] != "")
                             {
-                                a = true;
-                                bool itemos = comp.getItem(_conexao, _prf, _cnpj, linha[40].ToString(), txtativ, txtaliq, txtlocr);
+                                valido = true;
+                                bool itemos = comp.getItem(_conexao, _prf, _cnpj, linha[40], txtativ, txtaliq, txtlocr);
                                 if (itemos)
                                 {
                                     // An item is accepted when its own retention flag is NAO, or
                                     // when the invoice is not retained (NAO) and the item flag is
                                     // SIM. Any other combination is rejected as not retainable.
-                                    if (txtlocr.Text == "NAO" || (linha[38].ToString() == "NAO" && txtlocr.Text == "SIM"))
+                                    if (txtlocr.Text == "NAO" || (linha[38] == "NAO" && txtlocr.Text == "SIM"))
                                     {
-                                        a = true;
+                                        valido = true;
                                     }
                                     else
                                     {
-                                        b += 1;
-                                        erro[b] = "Linha [" + linha[1].ToString()  + "] - Item de serviço (1)[" + linha[40].ToString() + "] não pode ser retido.";
+                                        qtdErros += 1;
+                                        erro[qtdErros] = "Linha [" + linha[1]  + "] - Item de serviço (1)[" + linha[40] + "] não pode ser retido.";
                                     }
                                 }
                                 else
                                 {
-                                    b += 1;
-                                    erro[b] = "Linha [" + linha[1].ToString()  + "] - Item de serviço (1)[" + linha[40].ToString() + "] não encontrado.";
+                                    qtdErros += 1;
+                                    erro[qtdErros] = "Linha [" + linha[1]  + "] - Item de serviço (1)[" + linha[40] + "] não encontrado.";
                                 };
                             }
-                            else if (comp.RealToDouble(linha[41].ToString()) > 0.00)
+                            else if (comp.RealToDouble(linha[41]) > 0.00)
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Item de serviço (1)[" + linha[40].ToString() + "] não informado.";
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Item de serviço (1)[" + linha[40] + "] não informado.";
                             }
-                            // Only values paired with a code are summed into vs1_1, vs2_1 and
-                            // vs3_1. These sums are checked against the trailer totals.
-                            if (comp.RealToDouble(linha[41].ToString()) > 0.00)
+                            // Only values paired with a code are summed into vs1, vs2 and
+                            // vs3. These sums are checked against the trailer totals.
+                            if (comp.RealToDouble(linha[41]) > 0.00)
                             {
-                                if (linha[40].ToString() != "")
+                                if (linha[40] != "")
                                 {
-                                    a = true;
-                                    vs1_1 = vs1_1 + comp.RealToDouble(linha[41].ToString());
+                                    valido = true;
+                                    vs1 = vs1 + comp.RealToDouble(linha[41]);
                                 }
                                 else
                                 {
-                                    b += 1;
-                                    erro[b] = "Linha [" + linha[1].ToString()  + "] - Valor de Serviço (1) não informado.";
+                                    qtdErros += 1;
+                                    erro[qtdErros] = "Linha [" + linha[1]  + "] - Valor de Serviço (1) não informado.";
                                 };
                             };
 
-                            if (linha[42].ToString() != "")
+                            if (linha[42] != "")
                             {
-                                a = true;
-                                bool itemos = comp.getItem(_conexao, _prf, _cnpj, linha[42].ToString(), txtativ, txtaliq, txtlocr);
+                                valido = true;
+                                bool itemos = comp.getItem(_conexao, _prf, _cnpj, linha[42], txtativ, txtaliq, txtlocr);
                                 if (itemos)
                                 {
-                                    if (txtlocr.Text == "NAO" || (linha[38].ToString() == "NAO" && txtlocr.Text == "SIM"))
+                                    if (txtlocr.Text == "NAO" || (linha[38] == "NAO" && txtlocr.Text == "SIM"))
                                     {
-                                        a = true;
+                                        valido = true;
                                     }
                                     else
                                     {
-                                        b += 1;
-                                        erro[b] = "Linha [" + linha[1].ToString()  + "] - Item de serviço (2) não pode ser retido.";
+                                        qtdErros += 1;
+                                        erro[qtdErros] = "Linha [" + linha[1]  + "] - Item de serviço (2) não pode ser retido.";
                                     }
                                 }
                                 else
                                 {
-                                    b += 1;
-                                    erro[b] = "Linha [" + linha[1].ToString()  + "] - Item de serviço (2)[" + linha[42].ToString() + "] não encontrado.";
+                                    qtdErros += 1;
+                                    erro[qtdErros] = "Linha [" + linha[1]  + "] - Item de serviço (2)[" + linha[42] + "] não encontrado.";
                                 };
                             }
-                            else if (comp.RealToDouble(linha[43].ToString()) > 0.00)
+                            else if (comp.RealToDouble(linha[43]) > 0.00)
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Item de serviço (2) não informado.";
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Item de serviço (2) não informado.";
                             }
-                            if (comp.RealToDouble(linha[43].ToString()) > 0.00)
+                            if (comp.RealToDouble(linha[43]) > 0.00)
                             {
-                                if (linha[42].ToString() != "")
+                                if (linha[42] != "")
                                 {
-                                    a = true;
-                                    vs2_1 = vs2_1 + comp.RealToDouble(linha[43].ToString());
+                                    valido = true;
+                                    vs2 = vs2 + comp.RealToDouble(linha[43]);
                                 }
                                 else
                                 {
-                                    b += 1;
-                                    erro[b] = "Linha [" + linha[1].ToString()  + "] - Valor de Serviço (2) não informado.";
+                                    qtdErros += 1;
+                                    erro[qtdErros] = "Linha [" + linha[1]  + "] - Valor de Serviço (2) não informado.";
                                 };
                             };
-                            if (linha[44].ToString() != "")
+                            if (linha[44] != "")
                             {
-                                a = true;
-                                bool itemos = comp.getItem(_conexao, _prf, _cnpj, linha[44].ToString(), txtativ, txtaliq, txtlocr);
+                                valido = true;
+                                bool itemos = comp.getItem(_conexao, _prf, _cnpj, linha[44], txtativ, txtaliq, txtlocr);
                                 if (itemos)
                                 {
-                                    if (txtlocr.Text == "NAO" || (linha[38].ToString() == "NAO" && txtlocr.Text == "SIM"))
+                                    if (txtlocr.Text == "NAO" || (linha[38] == "NAO" && txtlocr.Text == "SIM"))
                                     {
-                                        a = true;
+                                        valido = true;
                                     }
                                     else
                                     {
-                                        b += 1;
-                                        erro[b] = "Linha [" + linha[1].ToString()  + "] - Item de serviço (3) não pode ser retido.";
+                                        qtdErros += 1;
+                                        erro[qtdErros] = "Linha [" + linha[1]  + "] - Item de serviço (3) não pode ser retido.";
                                     }
                                 }
                                 else
                                 {
-                                    b += 1;
-                                    erro[b] = "Linha [" + linha[1].ToString()  + "] - Item de serviço (3)[" + linha[44].ToString() + "] não encontrado.";
+                                    qtdErros += 1;
+                                    erro[qtdErros] = "Linha [" + linha[1]  + "] - Item de serviço (3)[" + linha[44] + "] não encontrado.";
                                 };
                             }
-                            else if (comp.RealToDouble(linha[45].ToString()) > 0.00)
+                            else if (comp.RealToDouble(linha[45]) > 0.00)
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Item de serviço (3) não informado.";
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Item de serviço (3) não informado.";
                             }
-                            if (comp.RealToDouble(linha[45].ToString()) > 0.00)
+                            if (comp.RealToDouble(linha[45]) > 0.00)
                             {
-                                if (linha[44].ToString() != "")
+                                if (linha[44] != "")
                                 {
-                                    a = true;
-                                    vs3_1 = vs3_1 + comp.RealToDouble(linha[45].ToString());
+                                    valido = true;
+                                    vs3 = vs3 + comp.RealToDouble(linha[45]);
                                 }
                                 else
                                 {
-                                    b += 1;
-                                    erro[b] = "Linha [" + linha[1].ToString()  + "] - Valor de Serviço (3) não informado.";
+                                    qtdErros += 1;
+                                    erro[qtdErros] = "Linha [" + linha[1]  + "] - Valor de Serviço (3) não informado.";
                                 };
                             };
                         };
@@ -540,112 +540,112 @@ namespace ISSQNOffline
                             // comparison with the trailer. Without the rounding, binary
                             // floating-point drift would make equal money amounts differ. For
                             // example, 0.1 + 0.2 compares equal to 0.3 only after rounding.
-                            vs1_1 = System.Math.Round(vs1_1, 2);
-                            vs2_1 = System.Math.Round(vs2_1, 2);
-                            vs3_1 = System.Math.Round(vs3_1, 2);
+                            vs1 = System.Math.Round(vs1, 2);
+                            vs2 = System.Math.Round(vs2, 2);
+                            vs3 = System.Math.Round(vs3, 2);
 
-                            if (linha[1].ToString() != "")
+                            if (linha[1] != "")
                             {
-                                a = true;
+                                valido = true;
                                 // Convert.ToInt32 throws on non-numeric text. The throw is caught
                                 // by the outer catch, which ends the import without storing
                                 // anything.
-                                vta = System.Convert.ToInt32(linha[1].ToString());
+                                vta = System.Convert.ToInt32(linha[1]);
                             }
                             else
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Linha não informada.";
-                                a = false;
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Linha não informada.";
+                                valido = false;
                             }
-                            if (linha[2].ToString() != "")
+                            if (linha[2] != "")
                             {
-                                a = true;
-                                vt = System.Convert.ToInt32(linha[2].ToString());
+                                valido = true;
+                                vt = System.Convert.ToInt32(linha[2]);
                             }
                             else
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Total de linhas não informado.";
-                                a = false;
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Total de linhas não informado.";
+                                valido = false;
                             }
                             // Three counts must agree: the trailer's own line number, its declared
                             // total, and the lines actually read. For example, a trailer at line 5
                             // must read "5" in both fields, and 5 lines must have been read.
                             if (vt > 0 && vta > 0 && vt == vta && registro == vt)
                             {
-                                a = true;
+                                valido = true;
                             }
                             else
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Total de linhas com diferença.";
-                                a = false;
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Total de linhas com diferença.";
+                                valido = false;
                             }
-                            if (linha[3].ToString() != "")
+                            if (linha[3] != "")
                             {
-                                a = true;
-                                vt1 = comp.RealToDouble(linha[3].ToString());
+                                valido = true;
+                                vt1 = comp.RealToDouble(linha[3]);
                             }
                             else
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Valor total (1) de serviço não informado.";
-                                a = false;
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Valor total (1) de serviço não informado.";
+                                valido = false;
                             }
                             // Total 1 must be strictly positive, so a file with no value in the
                             // first item slot always fails. Totals 2 and 3 may be zero.
-                            if (vt1 > 0 && vs1_1 > 0 && vt1 == vs1_1)
+                            if (vt1 > 0 && vs1 > 0 && vt1 == vs1)
                             {
-                                a = true;
+                                valido = true;
                             }
                             else
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Valor total (1) com diferença.";
-                                a = false;
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Valor total (1) com diferença.";
+                                valido = false;
                             }
-                            if (linha[4].ToString() != "")
+                            if (linha[4] != "")
                             {
-                                a = true;
-                                vt2 = comp.RealToDouble(linha[4].ToString());
-                            }
-                            else
-                            {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Valor total (2) de serviço não informado.";
-                                a = false;
-                            }
-                            if (vt2 >= 0 && vs2_1 >= 0 && vt2 == vs2_1)
-                            {
-                                a = true;
+                                valido = true;
+                                vt2 = comp.RealToDouble(linha[4]);
                             }
                             else
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Valor total (2) com diferença.";
-                                a = false;
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Valor total (2) de serviço não informado.";
+                                valido = false;
                             }
-                            if (linha[5].ToString() != "")
+                            if (vt2 >= 0 && vs2 >= 0 && vt2 == vs2)
                             {
-                                a = true;
-                                vt3 = comp.RealToDouble(linha[5].ToString());
-                            }
-                            else
-                            {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Valor total (3) de serviço não informado.";
-                                a = false;
-                            }
-                            if (vt3 >= 0 && vs3_1 >= 0 && vt3 == vs3_1)
-                            {
-                                a = true;
+                                valido = true;
                             }
                             else
                             {
-                                b += 1;
-                                erro[b] = "Linha [" + linha[1].ToString()  + "] - Valor total (3) com diferença.";
-                                a = false;
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Valor total (2) com diferença.";
+                                valido = false;
+                            }
+                            if (linha[5] != "")
+                            {
+                                valido = true;
+                                vt3 = comp.RealToDouble(linha[5]);
+                            }
+                            else
+                            {
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Valor total (3) de serviço não informado.";
+                                valido = false;
+                            }
+                            if (vt3 >= 0 && vs3 >= 0 && vt3 == vs3)
+                            {
+                                valido = true;
+                            }
+                            else
+                            {
+                                qtdErros += 1;
+                                erro[qtdErros] = "Linha [" + linha[1]  + "] - Valor total (3) com diferença.";
+                                valido = false;
                             }
                         }
 
@@ -657,20 +657,20 @@ namespace ISSQNOffline
                         }
                         else if (linha[0] == "0" || linha[0] == "1" || linha[0] == "2")
                         {
-                            a = true;
+                            valido = true;
                         }
                         else
                         {
-                            b += 1;
-                            erro[b] = "Linha [" + linha[1].ToString()  + "] - Identificador inválido.";
-                            a = false;
+                            qtdErros += 1;
+                            erro[qtdErros] = "Linha [" + linha[1]  + "] - Identificador inválido.";
+                            valido = false;
                             break;
                         }
                     }
                     fluxotexto.Close();
 
                     // Any error at all shows only the error list, and no invoice is inserted.
-                    if (b > 0)
+                    if (qtdErros > 0)
                     {
                         dt = new DataTable("MyTable");
                         dt.Columns.Clear();
@@ -679,11 +679,11 @@ namespace ISSQNOffline
                         // show, because the grid is bound to this DataTable.
                         dtg.DataSource = dt;
                         dtg.ReadOnly = true;
-                        for (int r = 1; r <= b; r += 1)
+                        for (int r = 1; r <= qtdErros; r += 1)
                         {
                             DataRow row;
                             row = dt.NewRow();
-                            row[0] = erro[r].ToString();
+                            row[0] = erro[r];
                             dt.Rows.Add(row);
                         }
                         dt.Dispose();
@@ -700,13 +700,13 @@ namespace ISSQNOffline
                             {
                                 ComandoT.Parameters["prf"].Value = _prf;
                                 ComandoT.Parameters["cnp"].Value = _cnpj;
-                                ComandoT.Parameters["ctr"].Value = linha[4].ToString();
+                                ComandoT.Parameters["ctr"].Value = linha[4];
                                 Leitura = ComandoT.ExecuteReader();
                                 // Invoices already stored are skipped silently, so re-importing
                                 // the same file inserts nothing new.
                                 if (Leitura.Read())
                                 {
-                                    a = true; // Já cadastrada!
+                                    valido = true; // Já cadastrada!
                                 }
                                 else
                                 {
@@ -715,57 +715,57 @@ namespace ISSQNOffline
                                     // _cnpj with surrounding spaces therefore matches neither its
                                     // stored rows nor the check.
                                     Comando.Parameters["cnp"].Value = _cnpj.Trim();
-                                    Comando.Parameters["ctr"].Value = linha[4].ToString();
-                                    Comando.Parameters["cnpj"].Value = linha[3].ToString().Trim();
-                                    Comando.Parameters["cnpjn"].Value = linha[9].ToString();
-                                    Comando.Parameters["im"].Value = linha[6].ToString();
-                                    Comando.Parameters["ie"].Value = linha[7].ToString();
-                                    Comando.Parameters["lgr"].Value = linha[10].ToString();
-                                    Comando.Parameters["num"].Value = linha[11].ToString();
-                                    Comando.Parameters["cpl"].Value = linha[12].ToString();
-                                    Comando.Parameters["bai"].Value = linha[13].ToString();
-                                    Comando.Parameters["cid"].Value = linha[15].ToString();
-                                    Comando.Parameters["est"].Value = linha[16].ToString();
-                                    Comando.Parameters["cep"].Value = linha[17].ToString();
-                                    Comando.Parameters["fon"].Value = linha[14].ToString();
-                                    Comando.Parameters["mail"].Value = linha[18].ToString();
-                                    Comando.Parameters["dat"].Value = comp.StringToDate(linha[5].ToString());
-                                    Comando.Parameters["f1n"].Value = linha[19].ToString();
-                                    Comando.Parameters["f1d"].Value = comp.StringToDate(linha[20].ToString());
-                                    Comando.Parameters["f1v"].Value = comp.RealToDouble(linha[21].ToString());
-                                    Comando.Parameters["f2n"].Value = linha[22].ToString();
-                                    Comando.Parameters["f2d"].Value = comp.StringToDate(linha[23].ToString());
-                                    Comando.Parameters["f2v"].Value = comp.RealToDouble(linha[24].ToString());
-                                    Comando.Parameters["f3n"].Value = linha[25].ToString();
-                                    Comando.Parameters["f3d"].Value = comp.StringToDate(linha[26].ToString());
-                                    Comando.Parameters["f3v"].Value = comp.RealToDouble(linha[27].ToString());
-                                    Comando.Parameters["f4n"].Value = linha[28].ToString();
-                                    Comando.Parameters["f4d"].Value = comp.StringToDate(linha[29].ToString());
-                                    Comando.Parameters["f4v"].Value = comp.RealToDouble(linha[30].ToString());
-                                    Comando.Parameters["f5n"].Value = linha[31].ToString();
-                                    Comando.Parameters["f5d"].Value = comp.StringToDate(linha[32].ToString());
-                                    Comando.Parameters["f5v"].Value = comp.RealToDouble(linha[33].ToString());
-                                    Comando.Parameters["f6n"].Value = linha[34].ToString();
-                                    Comando.Parameters["f6d"].Value = comp.StringToDate(linha[35].ToString());
-                                    Comando.Parameters["f6v"].Value = comp.RealToDouble(linha[36].ToString());
-                                    Comando.Parameters["loc"].Value = linha[37].ToString();
+                                    Comando.Parameters["ctr"].Value = linha[4];
+                                    Comando.Parameters["cnpj"].Value = linha[3].Trim();
+                                    Comando.Parameters["cnpjn"].Value = linha[9];
+                                    Comando.Parameters["im"].Value = linha[6];
+                                    Comando.Parameters["ie"].Value = linha[7];
+                                    Comando.Parameters["lgr"].Value = linha[10];
+                                    Comando.Parameters["num"].Value = linha[11];
+                                    Comando.Parameters["cpl"].Value = linha[12];
+                                    Comando.Parameters["bai"].Value = linha[13];
+                                    Comando.Parameters["cid"].Value = linha[15];
+                                    Comando.Parameters["est"].Value = linha[16];
+                                    Comando.Parameters["cep"].Value = linha[17];
+                                    Comando.Parameters["fon"].Value = linha[14];
+                                    Comando.Parameters["mail"].Value = linha[18];
+                                    Comando.Parameters["dat"].Value = comp.StringToDate(linha[5]);
+                                    Comando.Parameters["f1n"].Value = linha[19];
+                                    Comando.Parameters["f1d"].Value = comp.StringToDate(linha[20]);
+                                    Comando.Parameters["f1v"].Value = comp.RealToDouble(linha[21]);
+                                    Comando.Parameters["f2n"].Value = linha[22];
+                                    Comando.Parameters["f2d"].Value = comp.StringToDate(linha[23]);
+                                    Comando.Parameters["f2v"].Value = comp.RealToDouble(linha[24]);
+                                    Comando.Parameters["f3n"].Value = linha[25];
+                                    Comando.Parameters["f3d"].Value = comp.StringToDate(linha[26]);
+                                    Comando.Parameters["f3v"].Value = comp.RealToDouble(linha[27]);
+                                    Comando.Parameters["f4n"].Value = linha[28];
+                                    Comando.Parameters["f4d"].Value = comp.StringToDate(linha[29]);
+                                    Comando.Parameters["f4v"].Value = comp.RealToDouble(linha[30]);
+                                    Comando.Parameters["f5n"].Value = linha[31];
+                                    Comando.Parameters["f5d"].Value = comp.StringToDate(linha[32]);
+                                    Comando.Parameters["f5v"].Value = comp.RealToDouble(linha[33]);
+                                    Comando.Parameters["f6n"].Value = linha[34];
+                                    Comando.Parameters["f6d"].Value = comp.StringToDate(linha[35]);
+                                    Comando.Parameters["f6v"].Value = comp.RealToDouble(linha[36]);
+                                    Comando.Parameters["loc"].Value = linha[37];
                                     // All three item cities take the single execution location
                                     // from field 37.
-                                    Comando.Parameters["cid1"].Value = linha[37].ToString();
-                                    Comando.Parameters["cid2"].Value = linha[37].ToString();
-                                    Comando.Parameters["cid3"].Value = linha[37].ToString();
-                                    Comando.Parameters["ret"].Value = linha[38].ToString();
-                                    Comando.Parameters["txt"].Value = linha[39].ToString();
-                                    Comando.Parameters["item1"].Value = linha[40].ToString();
+                                    Comando.Parameters["cid1"].Value = linha[37];
+                                    Comando.Parameters["cid2"].Value = linha[37];
+                                    Comando.Parameters["cid3"].Value = linha[37];
+                                    Comando.Parameters["ret"].Value = linha[38];
+                                    Comando.Parameters["txt"].Value = linha[39];
+                                    Comando.Parameters["item1"].Value = linha[40];
                                     // getItem overwrites txtativ, txtaliq and txtlocr. Each item's
                                     // values must be read before the next lookup for the following
                                     // item.
-                                    bool itemos = comp.getItem(_conexao, _prf, _cnpj, linha[40].ToString(), txtativ, txtaliq, txtlocr);
+                                    bool itemos = comp.getItem(_conexao, _prf, _cnpj, linha[40], txtativ, txtaliq, txtlocr);
                                     // The activity text is cut to 254 characters to fit the
                                     // column.
                                     string txt = comp.substr(comp.get(txtativ), 254);
                                     Comando.Parameters["ativ1"].Value = txt;
-                                    double val1 = comp.RealToDouble(linha[41].ToString());
+                                    double val1 = comp.RealToDouble(linha[41]);
                                     Comando.Parameters["val1"].Value = val1;
                                     // An empty rate from the lookup (item code not found, or slot
                                     // empty) is treated as 0, so that item's ISS is 0.
@@ -779,9 +779,9 @@ namespace ISSQNOffline
                                     // more than 59 fields, the invoice is retained (SIM), the
                                     // item's flag is NAO, and field 59 is positive. Slots 2 and 3
                                     // use fields 60 and 61 in the same way.
-                                    if (System.Convert.ToInt16(linha.Length) > 59 && linha[38].ToString() == "SIM" && txtlocr.Text == "NAO" && comp.RealToDouble(linha[59].ToString()) > 0.00)
+                                    if (linha.Length > 59 && linha[38] == "SIM" && txtlocr.Text == "NAO" && comp.RealToDouble(linha[59]) > 0.00)
                                     {
-                                        aliq1 = comp.RealToDouble(linha[59].ToString());
+                                        aliq1 = comp.RealToDouble(linha[59]);
                                         Comando.Parameters["aliq1"].Value = aliq1;
                                     };
                                     // ISS is value times rate percent. For example, 1000,00 at 5
@@ -792,11 +792,11 @@ namespace ISSQNOffline
 
                                     // txtlocr still holds item 1's flag until this lookup replaces
                                     // it.
-                                    string xitem = linha[42].ToString();
+                                    string xitem = linha[42];
                                     Comando.Parameters["item2"].Value = xitem;
                                     itemos = comp.getItem(_conexao, _prf, _cnpj, xitem, txtativ, txtaliq, txtlocr);
                                     Comando.Parameters["ativ2"].Value = comp.substr(comp.get(txtativ), 254);
-                                    double val2 = comp.RealToDouble(linha[43].ToString());
+                                    double val2 = comp.RealToDouble(linha[43]);
                                     Comando.Parameters["val2"].Value = val2;
                                     if (txtaliq.Text == "")
                                     {
@@ -804,40 +804,40 @@ namespace ISSQNOffline
                                     };
                                     double aliq2 = comp.RealToDouble(comp.get(txtaliq));
                                     Comando.Parameters["aliq2"].Value = aliq2;
-                                    if (System.Convert.ToInt16(linha.Length) > 60 && linha[38].ToString() == "SIM" && txtlocr.Text == "NAO" && comp.RealToDouble(linha[60].ToString()) > 0.00)
+                                    if (linha.Length > 60 && linha[38] == "SIM" && txtlocr.Text == "NAO" && comp.RealToDouble(linha[60]) > 0.00)
                                     {
-                                        aliq2 = comp.RealToDouble(linha[60].ToString());
+                                        aliq2 = comp.RealToDouble(linha[60]);
                                         Comando.Parameters["aliq2"].Value = aliq2;
                                     };
                                     double iss2 = aliq2 * val2 / 100;
                                     Comando.Parameters["iss2"].Value = iss2;
                                     Comando.Parameters["locr2"].Value = comp.get(txtlocr);
-                                    Comando.Parameters["item3"].Value = linha[44].ToString();
-                                    itemos = comp.getItem(_conexao, _prf, _cnpj, linha[44].ToString(), txtativ, txtaliq, txtlocr);
+                                    Comando.Parameters["item3"].Value = linha[44];
+                                    itemos = comp.getItem(_conexao, _prf, _cnpj, linha[44], txtativ, txtaliq, txtlocr);
                                     Comando.Parameters["ativ3"].Value = comp.substr(comp.get(txtativ), 254);
-                                    Comando.Parameters["val3"].Value = comp.RealToDouble(linha[45].ToString());
+                                    Comando.Parameters["val3"].Value = comp.RealToDouble(linha[45]);
                                     if (txtaliq.Text == "")
                                     {
                                         txtaliq.Text = "0";
                                     };
                                     double aliq3 = comp.RealToDouble(comp.get(txtaliq));
                                     Comando.Parameters["aliq3"].Value = aliq3;
-                                    if (System.Convert.ToInt16(linha.Length) > 61 && linha[38].ToString() == "SIM" && txtlocr.Text == "NAO" && comp.RealToDouble(linha[61].ToString()) > 0.00)
+                                    if (linha.Length > 61 && linha[38] == "SIM" && txtlocr.Text == "NAO" && comp.RealToDouble(linha[61]) > 0.00)
                                     {
-                                        aliq3 = comp.RealToDouble(linha[61].ToString());
+                                        aliq3 = comp.RealToDouble(linha[61]);
                                         Comando.Parameters["aliq3"].Value = aliq3;
                                     };
                                     // Item 3's value is read again from field 45 instead of being
                                     // kept in a variable. Any change to the field index must be
                                     // made in every place it appears.
-                                    double iss3 = (aliq3 * comp.RealToDouble(linha[45].ToString())) / 100;
+                                    double iss3 = (aliq3 * comp.RealToDouble(linha[45])) / 100;
                                     Comando.Parameters["iss3"].Value = iss3;
                                     Comando.Parameters["locr3"].Value = comp.get(txtlocr);
                                     // val is the plain sum of the three item values, before the
                                     // field-58 percentage is applied.
-                                    Comando.Parameters["val"].Value = val1 + val2 + comp.RealToDouble(linha[45].ToString());
+                                    Comando.Parameters["val"].Value = val1 + val2 + comp.RealToDouble(linha[45]);
 
-                                    double xval = val1 + val2 + comp.RealToDouble(linha[45].ToString());
+                                    double xval = val1 + val2 + comp.RealToDouble(linha[45]);
                                     double xiss = iss1 + iss2 + iss3;
                                     double valtrib = xval;
                                     double issret = xiss;
@@ -846,10 +846,10 @@ namespace ISSQNOffline
                                     // 800, and xiss 50 gives 40. The test compares text, so "0" or
                                     // "0.00" still runs the formula, which leaves the values
                                     // unchanged.
-                                    if (linha[58].ToString() != "0,00")
+                                    if (linha[58] != "0,00")
                                     {
-                                        valtrib = xval - (xval * comp.RealToDouble(linha[58].ToString()) / 100);
-                                        issret = xiss - (xiss * comp.RealToDouble(linha[58].ToString()) / 100);
+                                        valtrib = xval - (xval * comp.RealToDouble(linha[58]) / 100);
+                                        issret = xiss - (xiss * comp.RealToDouble(linha[58]) / 100);
                                     };
                                     Comando.Parameters["valtrib"].Value = valtrib;
                                     Comando.Parameters["iss"].Value = issret;
@@ -863,31 +863,31 @@ namespace ISSQNOffline
                                     {
                                         Comando.Parameters["issret"].Value = comp.DoubleToReal(issret);
                                     }
-                                    Comando.Parameters["desci"].Value = comp.RealToDouble(linha[46].ToString());
-                                    Comando.Parameters["desco"].Value = comp.RealToDouble(linha[47].ToString());
+                                    Comando.Parameters["desci"].Value = comp.RealToDouble(linha[46]);
+                                    Comando.Parameters["desco"].Value = comp.RealToDouble(linha[47]);
 
-                                    Comando.Parameters["binss"].Value = comp.RealToDouble(linha[54].ToString());
-                                    Comando.Parameters["ainss"].Value = comp.RealToDouble(linha[55].ToString());
+                                    Comando.Parameters["binss"].Value = comp.RealToDouble(linha[54]);
+                                    Comando.Parameters["ainss"].Value = comp.RealToDouble(linha[55]);
                                     // Each federal tax is base times rate percent. For example,
                                     // INSS base 2000 at 11 gives 220. The field pairs are PIS
                                     // 48/49, COFINS 50/51, CSLL 52/53, INSS 54/55 and IRRF 56/57.
-                                    Comando.Parameters["inss"].Value = (comp.RealToDouble(linha[54].ToString()) * comp.RealToDouble(linha[55].ToString())) / 100;
+                                    Comando.Parameters["inss"].Value = (comp.RealToDouble(linha[54]) * comp.RealToDouble(linha[55])) / 100;
 
-                                    Comando.Parameters["birrf"].Value = comp.RealToDouble(linha[56].ToString());
-                                    Comando.Parameters["airrf"].Value = comp.RealToDouble(linha[57].ToString());
-                                    Comando.Parameters["irrf"].Value = (comp.RealToDouble(linha[56].ToString()) * comp.RealToDouble(linha[57].ToString())) / 100;
+                                    Comando.Parameters["birrf"].Value = comp.RealToDouble(linha[56]);
+                                    Comando.Parameters["airrf"].Value = comp.RealToDouble(linha[57]);
+                                    Comando.Parameters["irrf"].Value = (comp.RealToDouble(linha[56]) * comp.RealToDouble(linha[57])) / 100;
 
-                                    Comando.Parameters["bcsll"].Value = comp.RealToDouble(linha[52].ToString());
-                                    Comando.Parameters["acsll"].Value = comp.RealToDouble(linha[53].ToString());
-                                    Comando.Parameters["csll"].Value = (comp.RealToDouble(linha[52].ToString()) * comp.RealToDouble(linha[53].ToString())) / 100;
+                                    Comando.Parameters["bcsll"].Value = comp.RealToDouble(linha[52]);
+                                    Comando.Parameters["acsll"].Value = comp.RealToDouble(linha[53]);
+                                    Comando.Parameters["csll"].Value = (comp.RealToDouble(linha[52]) * comp.RealToDouble(linha[53])) / 100;
 
-                                    Comando.Parameters["bpis"].Value = comp.RealToDouble(linha[48].ToString());
-                                    Comando.Parameters["apis"].Value = comp.RealToDouble(linha[49].ToString());
-                                    Comando.Parameters["pis"].Value = (comp.RealToDouble(linha[48].ToString()) * comp.RealToDouble(linha[49].ToString())) / 100;
+                                    Comando.Parameters["bpis"].Value = comp.RealToDouble(linha[48]);
+                                    Comando.Parameters["apis"].Value = comp.RealToDouble(linha[49]);
+                                    Comando.Parameters["pis"].Value = (comp.RealToDouble(linha[48]) * comp.RealToDouble(linha[49])) / 100;
 
-                                    Comando.Parameters["bcofins"].Value = comp.RealToDouble(linha[50].ToString());
-                                    Comando.Parameters["acofins"].Value = comp.RealToDouble(linha[51].ToString());
-                                    Comando.Parameters["cofins"].Value = (comp.RealToDouble(linha[50].ToString()) * comp.RealToDouble(linha[51].ToString())) / 100;
+                                    Comando.Parameters["bcofins"].Value = comp.RealToDouble(linha[50]);
+                                    Comando.Parameters["acofins"].Value = comp.RealToDouble(linha[51]);
+                                    Comando.Parameters["cofins"].Value = (comp.RealToDouble(linha[50]) * comp.RealToDouble(linha[51])) / 100;
 
                                     // The amount paid is the gross sum, with neither the discount
                                     // fields nor the withheld taxes deducted.
@@ -909,15 +909,14 @@ namespace ISSQNOffline
 
                                     // per stores the same field-58 percentage used for valtrib and
                                     // iss.
-                                    Comando.Parameters["per"].Value = comp.RealToDouble(linha[58].ToString());
+                                    Comando.Parameters["per"].Value = comp.RealToDouble(linha[58]);
 
                                     // Each insert runs on its own. An exception partway through
                                     // the file leaves the earlier rows stored, and re-running
                                     // skips those rows through the duplicate check.
-                                    int aa = Comando.ExecuteNonQuery();
-                                    if (aa >= 0)
+                                    if (Comando.ExecuteNonQuery() >= 0)
                                     {
-                                        a = true; // Gravado!
+                                        valido = true; // Gravado!
                                     }
                                 }//Fim nota já cadastrada!
                                 // The reader must be closed before the next ExecuteReader on the
