@@ -243,17 +243,17 @@ namespace ISSQNOffline
                 OleDbDataAdapter da = new OleDbDataAdapter(cmd);
                 DataSet ds = new DataSet();
                 da.Fill(ds);
-                DataTable table_1 = ds.Tables[0];
-                DataRow dr_1 = table_1.NewRow();
-                dr_1[cod] = "";
-                dr_1[nom] = "";
-                table_1.Rows.Add(dr_1);
-                cb.DataSource = table_1;
+                DataTable dt = ds.Tables[0];
+                DataRow branco = dt.NewRow();
+                branco[cod] = "";
+                branco[nom] = "";
+                dt.Rows.Add(branco);
+                cb.DataSource = dt;
                 cb.DisplayMember = nom;
                 cb.ValueMember = cod;
-                foreach (DataRow dr_2 in ds.Tables[0].Rows)
+                foreach (DataRow dr in ds.Tables[0].Rows)
                 {
-                    if (dr_2[cod].ToString().Equals(def)) cb.SelectedIndex=iloc;
+                    if (dr[cod].ToString().Equals(def)) cb.SelectedIndex=iloc;
                     iloc = iloc + 1;
                 }
             }
@@ -688,7 +688,7 @@ namespace ISSQNOffline
 
             try
             {
-                if (item.ToString().Trim() != "")
+                if (item.Trim() != "")
                 {
                     string sql = "SELECT * FROM Itens WHERE (prf = @prf) AND (cnp = @cnp) AND (cod = @cod)";
                     OleDbCommand cmd = new OleDbCommand(sql, _conexao);
@@ -698,7 +698,7 @@ namespace ISSQNOffline
                     cmd.Parameters.Add(new OleDbParameter("cod", OleDbType.VarChar));
                     cmd.Parameters["prf"].Value = _prf;
                     cmd.Parameters["cnp"].Value = _cnpj;
-                    cmd.Parameters["cod"].Value = item.ToString();
+                    cmd.Parameters["cod"].Value = item;
                     OleDbDataReader dr = cmd.ExecuteReader();
                     if (dr.Read())
                     {
@@ -1115,7 +1115,7 @@ namespace ISSQNOffline
         private static string GetExceptionType(Exception ex)
         {
             string str = ex.GetType().ToString();
-            return str.Substring((str.LastIndexOf('.') + 1));
+            return str.Substring(str.LastIndexOf('.') + 1);
         }
 
         private static decimal ConvertToDecimal(string numericStr, IFormatProvider provider)
@@ -1237,15 +1237,15 @@ namespace ISSQNOffline
         public bool mskcnpjcpf(String s)
         {
             bool k = true;
-            s = FiltraNumeros(s.ToString());
-            if (s.ToString().Length > 0)
+            s = FiltraNumeros(s);
+            if (s.Length > 0)
             {
-                if (s.ToString().Length == 11)
-                    s = s.ToString().Substring(0, 3) + "." + s.ToString().Substring(3, 3) + "." + s.ToString().Substring(6, 3) +
-                             "-" + s.ToString().Substring(9, 2);
-                else if (s.ToString().Length == 14)
-                    s = s.ToString().Substring(0, 2) + "." + s.ToString().Substring(2, 3) + "." + s.ToString().Substring(5, 3) +
-                                "/" + s.ToString().Substring(8, 4) + "-" + s.ToString().Substring(12, 2);
+                if (s.Length == 11)
+                    s = s.Substring(0, 3) + "." + s.Substring(3, 3) + "." + s.Substring(6, 3) +
+                             "-" + s.Substring(9, 2);
+                else if (s.Length == 14)
+                    s = s.Substring(0, 2) + "." + s.Substring(2, 3) + "." + s.Substring(5, 3) +
+                                "/" + s.Substring(8, 4) + "-" + s.Substring(12, 2);
                 else
                 {
                     MessageBox.Show("CNPJ/CPF INVÁLIDO!");
@@ -1406,32 +1406,32 @@ namespace ISSQNOffline
         //data como string
         public DateTime StringToDate(string x)
         {
-            DateTime dandum = DateTime.MinValue;
+            DateTime data = DateTime.MinValue;
             try
             {
                 if (x.Substring(4, 1).IndexOf("-./") >= 0 && x.Substring(7, 1).IndexOf("-./") >= 0)
                     x = x.Substring(8, 2) + "/" + x.Substring(5, 2) + "/" + x.Substring(0, 4);
-                dandum = Convert.ToDateTime(x, new CultureInfo("pt-BR"));
+                data = Convert.ToDateTime(x, new CultureInfo("pt-BR"));
             }
             catch (Exception)
             {
             }
-            return dandum;
+            return data;
         }
         public DateTime StringToDate(MskTextBox.MskData y)
         {
             string x = get(y);
-            DateTime dandum = DateTime.MinValue;
+            DateTime data = DateTime.MinValue;
             try
             {
                 if (x.Substring(4, 1).IndexOf("-./") >= 0 && x.Substring(7, 1).IndexOf("-./") >= 0)
                     x = x.Substring(8, 2) + "/" + x.Substring(5, 2) + "/" + x.Substring(0, 4);
-                dandum = Convert.ToDateTime(x, new CultureInfo("pt-BR"));
+                data = Convert.ToDateTime(x, new CultureInfo("pt-BR"));
             }
             catch (Exception)
             {
             }
-            return dandum;
+            return data;
         }
 
         //data como DateTime
@@ -1561,8 +1561,8 @@ namespace ISSQNOffline
                 int day = x.Day;
                 int year = x.Year;
                 string monthName = brazilian.TextInfo.ToTitleCase(dtfi.GetMonthName(x.Month));
-                string weektName = brazilian.TextInfo.ToTitleCase(dtfi.GetDayName(x.DayOfWeek));
-                d = weektName + ", " + day + " de " + monthName + " de " + year;
+                string weekName = brazilian.TextInfo.ToTitleCase(dtfi.GetDayName(x.DayOfWeek));
+                d = weekName + ", " + day + " de " + monthName + " de " + year;
             }
             catch (Exception) { }
             return d;
