@@ -56,13 +56,13 @@ namespace ISSQNOffline
                 listBox1.Items.Clear();
 
                 // One proxy instance is shared by every step of this run.
-                wsoffline.webservice _int = new ISSQNOffline.wsoffline.webservice();
+                wsoffline.webservice wsmj = new ISSQNOffline.wsoffline.webservice();
 
                 #region Envio do Usuario
                 listBox1.Items.Add("Atualizando Usuario...");
 
                 // Uses the typed credentials, not the user held in _usr.
-                _retUsuario _usuario = new _retUsuario(_conexao, _int, txtUsr.Text, txtSnh.Text);
+                _retUsuario _usuario = new _retUsuario(_conexao, wsmj, txtUsr.Text, txtSnh.Text);
 
                 // Only the user step can set bError. Errors from later steps are listed but never
                 // stop the run or change this flag.
@@ -95,7 +95,7 @@ namespace ISSQNOffline
 
                     comp.autoscr(listBox1, "Enviando Prestadores...");
 
-                    _envPrestadores _prestadores = new _envPrestadores(_conexao, _int, _prf, _cnpj, _adm);
+                    _envPrestadores _prestadores = new _envPrestadores(_conexao, wsmj, _prf, _cnpj, _adm);
 
                     for (int i = 0; i < _prestadores.pErros.Count; i++)
                     {
@@ -105,7 +105,7 @@ namespace ISSQNOffline
 
                     comp.autoscr(listBox1, "Enviando Tomadores...");
 
-                    _envTomadores _tomadores = new _envTomadores(_conexao, _int, _prf, _cnpj, _adm);
+                    _envTomadores _tomadores = new _envTomadores(_conexao, wsmj, _prf, _cnpj, _adm);
 
                     for (int i = 0; i < _tomadores.pErros.Count; i++)
                     {
@@ -114,7 +114,7 @@ namespace ISSQNOffline
 
                     comp.autoscr(listBox1, "Enviando Declarações de Prestadores...");
 
-                    _envDecPrestadores _decPrestadores = new _envDecPrestadores(_conexao, _int, _prf, _cnpj, _adm);
+                    _envDecPrestadores _decPrestadores = new _envDecPrestadores(_conexao, wsmj, _prf, _cnpj, _adm);
 
                     for (int i = 0; i < _decPrestadores.pErros.Count; i++)
                     {
@@ -123,7 +123,7 @@ namespace ISSQNOffline
 
                     comp.autoscr(listBox1, "Enviando Declarações NF Conjugadas de Prestadores...");
 
-                    _envDecConjugada _decConj = new _envDecConjugada(_conexao, _int, _prf, _cnpj, _adm);
+                    _envDecConjugada _decConj = new _envDecConjugada(_conexao, wsmj, _prf, _cnpj, _adm);
 
                     for (int i = 0; i < _decConj.pErros.Count; i++)
                     {
@@ -133,7 +133,7 @@ namespace ISSQNOffline
 
                     comp.autoscr(listBox1, "Enviando Declarações de Tomadores...");
 
-                    _envDecTomadores _decTomadores = new _envDecTomadores(_conexao, _int, _prf, _cnpj, _adm);
+                    _envDecTomadores _decTomadores = new _envDecTomadores(_conexao, wsmj, _prf, _cnpj, _adm);
 
                     for (int i = 0; i < _decTomadores.pErros.Count; i++)
                     {
@@ -144,7 +144,7 @@ namespace ISSQNOffline
                     // The NF-e upload is the only step that gets the validation choice and the
                     // typed user name. A null SelectedValue throws here and ends the run in the
                     // catch below.
-                    _envNfe _nfe = new _envNfe(_conexao, _int, _prf, _cnpj, _adm, cmbValid.SelectedValue.ToString(), txtUsr.Text);
+                    _envNfe _nfe = new _envNfe(_conexao, wsmj, _prf, _cnpj, _adm, cmbValid.SelectedValue.ToString(), txtUsr.Text);
 
                     for (int i = 0; i < _nfe.pErros.Count; i++)
                     {
@@ -153,7 +153,7 @@ namespace ISSQNOffline
 
                     comp.autoscr(listBox1, "Baixando itens de serviço...");
 
-                    _retItens _retItens = new _retItens(_conexao, _int, _prf, _cnpj);
+                    _retItens _retItens = new _retItens(_conexao, wsmj, _prf, _cnpj);
 
                     for (int i = 0; i < _retItens.pErros.Count; i++)
                     {
@@ -162,7 +162,7 @@ namespace ISSQNOffline
 
                     comp.autoscr(listBox1, "Baixando itens de serviço tomadores...");
 
-                    _retItensAll _retItensAll = new _retItensAll(_conexao, _int, _prf, _cnpj);
+                    _retItensAll _retItensAll = new _retItensAll(_conexao, wsmj, _prf, _cnpj);
 
                     for (int i = 0; i < _retItensAll.pErros.Count; i++)
                     {
@@ -172,7 +172,7 @@ namespace ISSQNOffline
                     comp.autoscr(listBox1, "Baixando cidades...");
 
  
-                    _retCidades _retCidades = new _retCidades(_conexao, _int, _prf, _cnpj);
+                    _retCidades _retCidades = new _retCidades(_conexao, wsmj, _prf, _cnpj);
 
                     for (int i = 0; i < _retCidades.pErros.Count; i++)
                     {
@@ -181,7 +181,7 @@ namespace ISSQNOffline
 
                     comp.autoscr(listBox1, "Baixando tipos de documento...");
 
-                    _retTipoDoc _retTipoDoc = new _retTipoDoc(_conexao, _int, _prf, _cnpj);
+                    _retTipoDoc _retTipoDoc = new _retTipoDoc(_conexao, wsmj, _prf, _cnpj);
 
                     for (int i = 0; i < _retTipoDoc.pErros.Count; i++)
                     {
@@ -190,7 +190,7 @@ namespace ISSQNOffline
 
                     comp.autoscr(listBox1, "Baixando tomadores...");
 
-                    _retTomadores _retTomadores = new _retTomadores(_conexao, _int, _prf, _cnpj);
+                    _retTomadores _retTomadores = new _retTomadores(_conexao, wsmj, _prf, _cnpj);
 
                     for (int i = 0; i < _retTomadores.pErros.Count; i++)
                     {
@@ -199,7 +199,7 @@ namespace ISSQNOffline
 
                     comp.autoscr(listBox1, "Baixando prestadores...");
 
-                    _retPrestadores _retPrestadores = new _retPrestadores(_conexao, _int, _prf, _cnpj);
+                    _retPrestadores _retPrestadores = new _retPrestadores(_conexao, wsmj, _prf, _cnpj);
 
                     for (int i = 0; i < _retPrestadores.pErros.Count; i++)
                     {
@@ -216,7 +216,7 @@ namespace ISSQNOffline
                     {
                         comp.autoscr(listBox1, "Baixando Contribuintes ADM...");
 
-                        _retContribuintesADM _retContribuintesADM = new _retContribuintesADM(_conexao, _int, _prf, _cnpj, _usr);
+                        _retContribuintesADM _retContribuintesADM = new _retContribuintesADM(_conexao, wsmj, _prf, _cnpj, _usr);
 
                         for (int i = 0; i < _retContribuintesADM.pErros.Count; i++)
                         {
@@ -227,7 +227,7 @@ namespace ISSQNOffline
                     {
                         comp.autoscr(listBox1, "Baixando Contribuintes CTB...");
 
-                        _retContribuintesCTB _retContribuintesCTB = new _retContribuintesCTB(_conexao, _int, _prf, _cnpj, _usr);
+                        _retContribuintesCTB _retContribuintesCTB = new _retContribuintesCTB(_conexao, wsmj, _prf, _cnpj, _usr);
 
                         for (int i = 0; i < _retContribuintesCTB.pErros.Count; i++)
                         {
@@ -237,7 +237,7 @@ namespace ISSQNOffline
 
                     comp.autoscr(listBox1, "Baixando formulários...");
 
-                    _retFormularios _retFormularios = new _retFormularios(_conexao, _int, _prf, _cnpj);
+                    _retFormularios _retFormularios = new _retFormularios(_conexao, wsmj, _prf, _cnpj);
 
                     for (int i = 0; i < _retFormularios.pErros.Count; i++)
                     {
@@ -246,7 +246,7 @@ namespace ISSQNOffline
 
                     comp.autoscr(listBox1, "Baixando formulários Conjugados...");
 
-                    _retConjugados _retConjugados = new _retConjugados(_conexao, _int, _prf, _cnpj);
+                    _retConjugados _retConjugados = new _retConjugados(_conexao, wsmj, _prf, _cnpj);
 
                     for (int i = 0; i < _retConjugados.pErros.Count; i++)
                     {
