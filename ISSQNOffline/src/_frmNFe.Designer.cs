@@ -1647,7 +1647,7 @@ namespace ISSQNOffline
 			this.btnReciboProv.TabIndex = 133;
 			this.btnReciboProv.Text = "Recibo Provisório";
 			this.btnReciboProv.UseVisualStyleBackColor = false;
-			this.btnReciboProv.Click += new System.EventHandler(this.button1_Click);
+			this.btnReciboProv.Click += new System.EventHandler(this.btnReciboProv_Click);
 			this.label21.AutoSize = true;
 			this.label21.Location = new System.Drawing.Point(718, 471);
 			this.label21.Name = "label21";

@@ -528,7 +528,7 @@ namespace ISSQNOffline
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnReciboProv_Click(object sender, EventArgs e)
         {
             string prfdecr="";
             try

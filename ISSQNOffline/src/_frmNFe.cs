@@ -262,8 +262,8 @@ namespace ISSQNOffline
                 // order their placeholders appear in the SQL: prf first, then cnp.
                 Comando.Parameters.Add(new OleDbParameter("prf", OleDbType.VarChar));
                 Comando.Parameters.Add(new OleDbParameter("cnp", OleDbType.VarChar));
-                Comando.Parameters[("prf")].Value = _prf;
-                Comando.Parameters[("cnp")].Value = _cnpj;
+                Comando.Parameters["prf"].Value = _prf;
+                Comando.Parameters["cnp"].Value = _cnpj;
 
                 Leitura = Comando.ExecuteReader();
 
@@ -315,9 +315,9 @@ namespace ISSQNOffline
             try
             {
                 // The test reads the grid's current row, so it follows any column sort.
-                if (dataGridView1.CurrentRow.Cells[(0)].Value.ToString() != "")
+                if (dataGridView1.CurrentRow.Cells[0].Value.ToString() != "")
                 {
-                    txtctr.Text = dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[(0)].Value.ToString();
+                    txtctr.Text = dataGridView1.Rows[dataGridView1.CurrentRow.Index].Cells[0].Value.ToString();
                     // load looks the invoice up by txtctr, so the control number has to be copied
                     // into that box first.
                     load();
@@ -350,9 +350,9 @@ namespace ISSQNOffline
                 Comando.Parameters.Add(new OleDbParameter("cnp", OleDbType.VarChar));
                 // Added third so it matches the third placeholder, as positional binding requires.
                 Comando.Parameters.Add(new OleDbParameter("ctr", OleDbType.VarChar));
-                Comando.Parameters[("prf")].Value = _prf;
-                Comando.Parameters[("cnp")].Value = _cnpj;
-                Comando.Parameters[("ctr")].Value = comp.get(txtctr);
+                Comando.Parameters["prf"].Value = _prf;
+                Comando.Parameters["cnp"].Value = _cnpj;
+                Comando.Parameters["ctr"].Value = comp.get(txtctr);
 
                 Leitura = Comando.ExecuteReader();
 
@@ -479,7 +479,7 @@ namespace ISSQNOffline
                 Comando = new OleDbCommand(Declaracao, _conexao);
                 Comando.Parameters.Clear();
                 Comando.Parameters.Add(new OleDbParameter("prf", OleDbType.VarChar));
-                Comando.Parameters[("prf")].Value = _prf;
+                Comando.Parameters["prf"].Value = _prf;
 
                 Leitura = Comando.ExecuteReader();
                 // The && stops at a failed Read, so prfdecr is never read when there is no row.
@@ -510,9 +510,9 @@ namespace ISSQNOffline
                 Comando.Parameters.Add(new OleDbParameter("prf", OleDbType.VarChar));
                 Comando.Parameters.Add(new OleDbParameter("cnp", OleDbType.VarChar));
                 Comando.Parameters.Add(new OleDbParameter("cod", OleDbType.VarChar));
-                Comando.Parameters[("prf")].Value = _prf;
-                Comando.Parameters[("cnp")].Value = _cnpj;
-                Comando.Parameters[("cod")].Value = comp.get(txtcnpj);
+                Comando.Parameters["prf"].Value = _prf;
+                Comando.Parameters["cnp"].Value = _cnpj;
+                Comando.Parameters["cod"].Value = comp.get(txtcnpj);
 
                 Leitura = Comando.ExecuteReader();
 

@@ -208,7 +208,7 @@ namespace ISSQNOffline.Tests
                 _frmNFe f = Abre(b);
                 Assert.True(Tela.Campo<Button>(f, "btnReciboProv").Enabled);
                 AbreDaLista(f, 1);
-                Tela.Clica(f, "button1_Click");
+                Tela.Clica(f, "btnReciboProv_Click");
                 rptRPS r = Application.OpenForms.OfType<rptRPS>().Single();
                 Assert.Equal("Recibo Provisório", r.Text);
                 Tela.Clica(r, "pbGo_Click");
