@@ -22,11 +22,11 @@ namespace ISSQNOffline
             bool retorno = false;
             // Holds the tip value. It is computed once, before the branch, because both insert and
             // update store it.
-            string txt = "";
+            string tip = "";
             try
             {
             //Identifica o sistema
-            if (comp.get(this.txtlocr1).Equals("NAO")) { txt = "2"; } else { txt = "1"; }
+            if (comp.get(this.txtlocr1).Equals("NAO")) { tip = "2"; } else { tip = "1"; }
                 //Grava a alteração do registro
                 if (this.clscmdStatus.Equals("INC"))
                 {
@@ -239,7 +239,7 @@ namespace ISSQNOffline
 					Comando.Parameters["vpg"].Value = comp.RealToDouble(this.txtvpg);
 					// tip is the value derived from txtlocr1: "2" when that field reads "NAO", and
 					// "1" for anything else, including an empty field.
-					Comando.Parameters["tip"].Value = txt;
+					Comando.Parameters["tip"].Value = tip;
 					Comando.Parameters["per"].Value = comp.RealToDouble(this.txtper);
 					Comando.Parameters["tret"].Value = comp.RealToDouble(this.txttret);
 
@@ -440,7 +440,7 @@ namespace ISSQNOffline
 					Comando.Parameters["vpg"].Value = comp.RealToDouble(this.txtvpg);
 					// tip is recomputed from txtlocr1 on every save. Changing that field and
 					// saving updates tip with it.
-					Comando.Parameters["tip"].Value = txt;
+					Comando.Parameters["tip"].Value = tip;
 					Comando.Parameters["per"].Value = comp.RealToDouble(this.txtper);
 					Comando.Parameters["tret"].Value = comp.RealToDouble(this.txttret);
 					// Each key value must be the same one used when the row was inserted, or the
