@@ -549,7 +549,7 @@ namespace ISSQNOffline
 
                 // For this one-dimensional array GetLength(0) equals Length, which is what the
                 // loop below runs to.
-                if (((RegUsers[])ret).GetLength(0) > 0)
+                if (ret.GetLength(0) > 0)
                 {
                     for (Count = 0; Count != ret.Length;)
                     {

@@ -154,7 +154,7 @@ namespace ISSQNOffline
                         Comando2.Parameters.Add(new OleDbParameter("ser", OleDbType.VarChar));
                         // The service's rejection text is kept on the row, so it can be shown and
                         // the row resent later.
-                        Comando2.Parameters["err"].Value = (((ISSQNOffline.wsoffline.EnvDecConjugadas[])ret)[0].okk).ToString();
+                        Comando2.Parameters["err"].Value = ((ISSQNOffline.wsoffline.EnvDecConjugadas[])ret)[0].okk.ToString();
                         Comando2.Parameters["prf"].Value = Leitura["prf"].ToString();
                         Comando2.Parameters["cnp"].Value = Leitura["cnp"].ToString();
                         Comando2.Parameters["ctr"].Value = Leitura["ctr"].ToString();

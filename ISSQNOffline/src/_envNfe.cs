@@ -280,7 +280,7 @@ namespace ISSQNOffline
                         Comando2.Parameters.Add(new OleDbParameter("prf", OleDbType.VarChar));
                         Comando2.Parameters.Add(new OleDbParameter("cnp", OleDbType.VarChar));
                         Comando2.Parameters.Add(new OleDbParameter("ctr", OleDbType.VarChar));
-                        Comando2.Parameters["err"].Value = (((ISSQNOffline.wsoffline.EnvNfe[])ret)[0].okk).ToString();
+                        Comando2.Parameters["err"].Value = ((ISSQNOffline.wsoffline.EnvNfe[])ret)[0].okk.ToString();
                         Comando2.Parameters["prf"].Value = Leitura["prf"].ToString();
                         Comando2.Parameters["cnp"].Value = Leitura["cnp"].ToString();
                         Comando2.Parameters["ctr"].Value = Leitura["ctr"].ToString();

@@ -121,10 +121,10 @@ namespace ISSQNOffline
                             Comando.Parameters.Add(new OleDbParameter("est", OleDbType.VarChar));
                             Comando.Parameters.Add(new OleDbParameter("tmst", OleDbType.VarChar));
 
-                            Comando.Parameters["cod"].Value = (((wsoffline.RegCidades[])ret)[Count].cod.ToString());
-                            Comando.Parameters["nom"].Value = (((wsoffline.RegCidades[])ret)[Count].nom.ToString());
-                            Comando.Parameters["est"].Value = (((wsoffline.RegCidades[])ret)[Count].est.ToString());
-                            Comando.Parameters["tmst"].Value = (((wsoffline.RegCidades[])ret)[Count].tmst.ToString());
+                            Comando.Parameters["cod"].Value = ((wsoffline.RegCidades[])ret)[Count].cod.ToString();
+                            Comando.Parameters["nom"].Value = ((wsoffline.RegCidades[])ret)[Count].nom.ToString();
+                            Comando.Parameters["est"].Value = ((wsoffline.RegCidades[])ret)[Count].est.ToString();
+                            Comando.Parameters["tmst"].Value = ((wsoffline.RegCidades[])ret)[Count].tmst.ToString();
                             
                             Comando.ExecuteNonQuery();
                             _enviados[1]++;

@@ -153,13 +153,13 @@ namespace ISSQNOffline
 
                             Comando.Parameters["prf"].Value = (_prf);
                             Comando.Parameters["cnp"].Value = (_cnpj);
-                            Comando.Parameters["ctr"].Value = (((wsoffline.RegFormularios[])ret)[Count].ctr.ToString());
-                            Comando.Parameters["nff"].Value = (((wsoffline.RegFormularios[])ret)[Count].nff.ToString());
+                            Comando.Parameters["ctr"].Value = ((wsoffline.RegFormularios[])ret)[Count].ctr.ToString();
+                            Comando.Parameters["nff"].Value = ((wsoffline.RegFormularios[])ret)[Count].nff.ToString();
                             // The web service delivers the date as a string, and comp.StringToDate
                             // converts it for the Date column.
                             Comando.Parameters["dtl"].Value = (comp.StringToDate(((wsoffline.RegFormularios[])ret)[Count].dtl.ToString()));
-                            Comando.Parameters["imp"].Value = (((wsoffline.RegFormularios[])ret)[Count].imp.ToString());
-                            Comando.Parameters["ent"].Value = (((wsoffline.RegFormularios[])ret)[Count].ent.ToString());
+                            Comando.Parameters["imp"].Value = ((wsoffline.RegFormularios[])ret)[Count].imp.ToString();
+                            Comando.Parameters["ent"].Value = ((wsoffline.RegFormularios[])ret)[Count].ent.ToString();
                             // A year of "0000" is stored as an empty string rather than kept
                             // literally.
                             if (((wsoffline.RegFormularios[])ret)[Count].ano.ToString().Equals("0000"))
@@ -168,7 +168,7 @@ namespace ISSQNOffline
                             }
                             else
                             {
-                                Comando.Parameters["ano"].Value = (((wsoffline.RegFormularios[])ret)[Count].ano.ToString());
+                                Comando.Parameters["ano"].Value = ((wsoffline.RegFormularios[])ret)[Count].ano.ToString();
                             }
                             
                             // A month of "00" is likewise stored as an empty string.
@@ -178,11 +178,11 @@ namespace ISSQNOffline
                             }
                             else
                             {
-                                Comando.Parameters["mes"].Value = (((wsoffline.RegFormularios[])ret)[Count].mes.ToString());
+                                Comando.Parameters["mes"].Value = ((wsoffline.RegFormularios[])ret)[Count].mes.ToString();
                             }
-                            Comando.Parameters["cnc"].Value = (((wsoffline.RegFormularios[])ret)[Count].cnc.ToString());
-                            Comando.Parameters["nla"].Value = (((wsoffline.RegFormularios[])ret)[Count].nla.ToString());
-                            Comando.Parameters["tmst"].Value = (((wsoffline.RegFormularios[])ret)[Count].tmst.ToString());
+                            Comando.Parameters["cnc"].Value = ((wsoffline.RegFormularios[])ret)[Count].cnc.ToString();
+                            Comando.Parameters["nla"].Value = ((wsoffline.RegFormularios[])ret)[Count].nla.ToString();
+                            Comando.Parameters["tmst"].Value = ((wsoffline.RegFormularios[])ret)[Count].tmst.ToString();
                             
                             Comando.ExecuteNonQuery();
                             // Counts inserted rows across every page of the run.

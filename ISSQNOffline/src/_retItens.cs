@@ -140,13 +140,13 @@ namespace ISSQNOffline
 
                             Comando.Parameters["prf"].Value = (_prf);
                             Comando.Parameters["cnp"].Value = (_cnpj);
-                            Comando.Parameters["cod"].Value = (((wsoffline.RegItens[])ret)[Count].leg_cod.ToString());
-                            Comando.Parameters["nom"].Value = (((wsoffline.RegItens[])ret)[Count].leg_nom.ToString());
-                            Comando.Parameters["loc"].Value = (((wsoffline.RegItens[])ret)[Count].leg_loc.ToString());
-                            Comando.Parameters["obs"].Value = (((wsoffline.RegItens[])ret)[Count].leg_obs.ToString());
-                            Comando.Parameters["ori"].Value = (((wsoffline.RegItens[])ret)[Count].leg_ori.ToString());
+                            Comando.Parameters["cod"].Value = ((wsoffline.RegItens[])ret)[Count].leg_cod.ToString();
+                            Comando.Parameters["nom"].Value = ((wsoffline.RegItens[])ret)[Count].leg_nom.ToString();
+                            Comando.Parameters["loc"].Value = ((wsoffline.RegItens[])ret)[Count].leg_loc.ToString();
+                            Comando.Parameters["obs"].Value = ((wsoffline.RegItens[])ret)[Count].leg_obs.ToString();
+                            Comando.Parameters["ori"].Value = ((wsoffline.RegItens[])ret)[Count].leg_ori.ToString();
                             Comando.Parameters["alq"].Value = (comp.ToDecimal(((wsoffline.RegItens[])ret)[Count].leg_alq.ToString()));
-                            Comando.Parameters["tmst"].Value = (((wsoffline.RegItens[])ret)[Count].tmst.ToString());
+                            Comando.Parameters["tmst"].Value = ((wsoffline.RegItens[])ret)[Count].tmst.ToString();
                             
                             Comando.ExecuteNonQuery();
                             // Counts the inserted items.

@@ -85,7 +85,7 @@ namespace ISSQNOffline
                 // reply, leaves the local catalogue untouched.
                 ret = wsmj.RetItensAll(_prf, _cnpj, comp.pPwd, 0, tmst);
 
-                if (((wsoffline.RegItensAll[])ret).GetLength(0) > 0 && ((wsoffline.RegItensAll[])ret)[0].leg_cod.ToString() != "XXXX")
+                if (ret.GetLength(0) > 0 && ((wsoffline.RegItensAll[])ret)[0].leg_cod.ToString() != "XXXX")
                 {
                     // The whole prf catalogue is deleted before any page is fetched, in one
                     // transaction. A failure during paging therefore rolls back to the catalogue

@@ -94,7 +94,7 @@ namespace ISSQNOffline
                 // local tmst. An empty reply, or a first record whose cod is "XXXX", leaves the
                 // local table untouched.
                 ret = wsmj.RetPrestadores(_prf, _cnpj, comp.pPwd, nPos, tmst);
-                if (((RegPrestadores[])ret).GetLength(0) > 0)
+                if (ret.GetLength(0) > 0)
                 {
                     if (((RegPrestadores[])ret)[0].cod.ToString() != "XXXX")
                     {

@@ -92,7 +92,7 @@ namespace ISSQNOffline
 
                 // Probe call. An empty reply, or a first cod of "XXXX", leaves TipoDoc as it is.
                 ret = wsmj.RetTipoDoc(_prf, _cnpj, comp.pPwd, 0, tmst);
-                if (((RegTipoDoc[])ret).GetLength(0) > 0 && ((RegTipoDoc[])ret)[0].cod.ToString()!="XXXX")
+                if (ret.GetLength(0) > 0 && ((RegTipoDoc[])ret)[0].cod.ToString()!="XXXX")
                 {
 
                         // Every stored type for prf is removed first, so the table ends up holding

@@ -123,7 +123,7 @@ namespace ISSQNOffline
                             
                             Comando.Parameters["prf"].Value = (_prf);
                             Comando.Parameters["cnp"].Value = (_cnpj);
-                            Comando.Parameters["cod"].Value = (((wsoffline.RegTomadores[])ret)[Count].cod.ToString());
+                            Comando.Parameters["cod"].Value = ((wsoffline.RegTomadores[])ret)[Count].cod.ToString();
                             Comando.ExecuteNonQuery();
                             
                             Declaracao = "INSERT INTO Tomadores ( prf,cnp,cod,nom,lgr,num,cpl,bai,cid,cidn,est,cep,ddd,fon,eml,ie,im,tmst ) " +
@@ -152,22 +152,22 @@ namespace ISSQNOffline
 
                             Comando.Parameters["prf"].Value = (_prf);
                             Comando.Parameters["cnp"].Value = (_cnpj);
-                            Comando.Parameters["cod"].Value = (((wsoffline.RegTomadores[])ret)[Count].cod.ToString());
-                            Comando.Parameters["nom"].Value = (((wsoffline.RegTomadores[])ret)[Count].nom.ToString());
-                            Comando.Parameters["lgr"].Value = (((wsoffline.RegTomadores[])ret)[Count].lgr.ToString());
-                            Comando.Parameters["num"].Value = (((wsoffline.RegTomadores[])ret)[Count].num.ToString());
-                            Comando.Parameters["cpl"].Value = (((wsoffline.RegTomadores[])ret)[Count].cpl.ToString());
-                            Comando.Parameters["bai"].Value = (((wsoffline.RegTomadores[])ret)[Count].bai.ToString());
-                            Comando.Parameters["cid"].Value = (((wsoffline.RegTomadores[])ret)[Count].cid.ToString());
-                            Comando.Parameters["cidn"].Value = (((wsoffline.RegTomadores[])ret)[Count].cidn.ToString());
-                            Comando.Parameters["est"].Value = (((wsoffline.RegTomadores[])ret)[Count].est.ToString());
-                            Comando.Parameters["cep"].Value = (((wsoffline.RegTomadores[])ret)[Count].cep.ToString());
-                            Comando.Parameters["ddd"].Value = (((wsoffline.RegTomadores[])ret)[Count].ddd.ToString());
-                            Comando.Parameters["fon"].Value = (((wsoffline.RegTomadores[])ret)[Count].fon.ToString());
-                            Comando.Parameters["eml"].Value = (((wsoffline.RegTomadores[])ret)[Count].eml.ToString());
-                            Comando.Parameters["ie"].Value = (((wsoffline.RegTomadores[])ret)[Count].ie.ToString());
-                            Comando.Parameters["im"].Value = (((wsoffline.RegTomadores[])ret)[Count].im.ToString());
-                            Comando.Parameters["tmst"].Value = (((wsoffline.RegTomadores[])ret)[Count].tmst.ToString());
+                            Comando.Parameters["cod"].Value = ((wsoffline.RegTomadores[])ret)[Count].cod.ToString();
+                            Comando.Parameters["nom"].Value = ((wsoffline.RegTomadores[])ret)[Count].nom.ToString();
+                            Comando.Parameters["lgr"].Value = ((wsoffline.RegTomadores[])ret)[Count].lgr.ToString();
+                            Comando.Parameters["num"].Value = ((wsoffline.RegTomadores[])ret)[Count].num.ToString();
+                            Comando.Parameters["cpl"].Value = ((wsoffline.RegTomadores[])ret)[Count].cpl.ToString();
+                            Comando.Parameters["bai"].Value = ((wsoffline.RegTomadores[])ret)[Count].bai.ToString();
+                            Comando.Parameters["cid"].Value = ((wsoffline.RegTomadores[])ret)[Count].cid.ToString();
+                            Comando.Parameters["cidn"].Value = ((wsoffline.RegTomadores[])ret)[Count].cidn.ToString();
+                            Comando.Parameters["est"].Value = ((wsoffline.RegTomadores[])ret)[Count].est.ToString();
+                            Comando.Parameters["cep"].Value = ((wsoffline.RegTomadores[])ret)[Count].cep.ToString();
+                            Comando.Parameters["ddd"].Value = ((wsoffline.RegTomadores[])ret)[Count].ddd.ToString();
+                            Comando.Parameters["fon"].Value = ((wsoffline.RegTomadores[])ret)[Count].fon.ToString();
+                            Comando.Parameters["eml"].Value = ((wsoffline.RegTomadores[])ret)[Count].eml.ToString();
+                            Comando.Parameters["ie"].Value = ((wsoffline.RegTomadores[])ret)[Count].ie.ToString();
+                            Comando.Parameters["im"].Value = ((wsoffline.RegTomadores[])ret)[Count].im.ToString();
+                            Comando.Parameters["tmst"].Value = ((wsoffline.RegTomadores[])ret)[Count].tmst.ToString();
 
                             Comando.ExecuteNonQuery();
                             // Counts each upserted customer.
